@@ -1,0 +1,45 @@
+namespace lannorio.WebModules.ralrotoMag
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using myData;
+	
+	/// <summary>
+	///		deletecostemuser 的摘要说明。
+	/// </summary>
+	public class deletecostemuser : System.Web.UI.Page
+	{
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			if (Session["admin"] == null )
+			{
+				Response.Redirect("hjslogin.aspx");
+			}
+			myreader m = new myreader();
+			m.deletecostemuser(Request.Params["id"].ToString());
+			Response.Redirect("costemuserMag.aspx");
+		}
+
+		#region Web Form Designer generated code
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}
