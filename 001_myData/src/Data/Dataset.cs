@@ -2,7 +2,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Configuration;
 
-namespace Data {
+namespace lannorio.Data {
 	public class Dataset {
 		protected SqlConnection Connection;
 
