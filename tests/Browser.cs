@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
-using System.Net.Http;
+using System.IO;
+using System.Text;
 using System.Text.RegularExpressions;
 
 namespace lannorio.WebModules.Tests
@@ -11,15 +12,19 @@ namespace lannorio.WebModules.Tests
 	public class Browser
 	{
 		public const string Root = "http://localhost/lannorio/WebModules/";
-		private readonly HttpClient client;
 		public readonly CookieContainer Cookies = new CookieContainer();
 		public string Html = "";
 		public Uri Address;
+		private readonly Uri root = new Uri(Root);
+		private readonly IPAddress machine;
 
-		public Browser()
+		public Browser() { }
+
+		// A browser on another machine: its requests come from the given loopback address.
+		public Browser(string address)
 		{
-			client = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = true });
-			client.Timeout = TimeSpan.FromSeconds(100);
+			machine = IPAddress.Parse(address);
+			root = new Uri("http://127.0.0.1/lannorio/WebModules/");
 		}
 
 		public static string Unique(string prefix)
@@ -29,12 +34,35 @@ namespace lannorio.WebModules.Tests
 
 		public string Get(string path)
 		{
-			return Send(new HttpRequestMessage(HttpMethod.Get, new Uri(new Uri(Root), path)));
+			return Send(new Uri(root, path), "GET", null, null);
 		}
 
 		// Posts the current page's form back with the given fields changed; clicked is the name of
 		// the button (an image button sends clicked.x and clicked.y).
 		public string Post(string clicked, IDictionary<string, string> fields = null, bool image = false)
+		{
+			var form = Form(clicked, fields, image);
+			var body = new StringBuilder();
+			foreach (var field in form)
+				body.Append(body.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(field.Key)).Append('=').Append(Uri.EscapeDataString(field.Value));
+			return Send(Address, "POST", "application/x-www-form-urlencoded", Encoding.UTF8.GetBytes(body.ToString()));
+		}
+
+		// As Post, with a file chosen in the file input fileField.
+		public string PostFile(string clicked, IDictionary<string, string> fields, string fileField, string fileName, byte[] file, bool image = false)
+		{
+			string boundary = "----" + Guid.NewGuid().ToString("N");
+			var body = new MemoryStream();
+			Action<string> write = text => { byte[] b = Encoding.UTF8.GetBytes(text); body.Write(b, 0, b.Length); };
+			foreach (var field in Form(clicked, fields, image))
+				write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field.Key + "\"\r\n\r\n" + field.Value + "\r\n");
+			write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+			body.Write(file, 0, file.Length);
+			write("\r\n--" + boundary + "--\r\n");
+			return Send(Address, "POST", "multipart/form-data; boundary=" + boundary, body.ToArray());
+		}
+
+		private Dictionary<string, string> Form(string clicked, IDictionary<string, string> fields, bool image)
 		{
 			var form = FormFields(Html);
 			if (fields != null)
@@ -42,23 +70,38 @@ namespace lannorio.WebModules.Tests
 					form[field.Key] = field.Value;
 			if (image) { form[clicked + ".x"] = "1"; form[clicked + ".y"] = "1"; }
 			else if (clicked != null) form[clicked] = "1";
-			var request = new HttpRequestMessage(HttpMethod.Post, Address) { Content = new FormUrlEncodedContent(form) };
-			return Send(request);
+			return form;
 		}
 
-		public string PostContent(HttpContent content)
+		private string Send(Uri address, string method, string contentType, byte[] body)
 		{
-			return Send(new HttpRequestMessage(HttpMethod.Post, Address) { Content = content });
-		}
-
-		private string Send(HttpRequestMessage request)
-		{
-			HttpResponseMessage response = client.SendAsync(request).Result;
-			Address = response.RequestMessage.RequestUri;
-			Html = response.Content.ReadAsStringAsync().Result;
-			if ((int)response.StatusCode >= 500)
-				throw new Exception("HTTP " + (int)response.StatusCode + " at " + Address + "\n" + Html);
-			return Html;
+			var request = (HttpWebRequest)WebRequest.Create(address);
+			request.Method = method;
+			request.CookieContainer = Cookies;
+			request.Timeout = 100000;
+			if (machine != null)
+			{
+				request.ConnectionGroupName = machine.ToString();
+				request.ServicePoint.BindIPEndPointDelegate = (point, remote, retries) => new IPEndPoint(machine, 0);
+			}
+			if (body != null)
+			{
+				request.ContentType = contentType;
+				using (Stream stream = request.GetRequestStream())
+					stream.Write(body, 0, body.Length);
+			}
+			HttpWebResponse response;
+			try { response = (HttpWebResponse)request.GetResponse(); }
+			catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
+			using (response)
+			using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+			{
+				Address = response.ResponseUri;
+				Html = reader.ReadToEnd();
+				if ((int)response.StatusCode >= 500)
+					throw new Exception("HTTP " + (int)response.StatusCode + " at " + Address + "\n" + Html);
+				return Html;
+			}
 		}
 
 		// The fields a browser sends: hidden, text and password inputs, checked boxes, selects' chosen

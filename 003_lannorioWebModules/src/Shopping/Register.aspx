@@ -1,4 +1,4 @@
-<%@ Page language="c#" Inherits="lannorio.WebModules.Shopping.Register" %>
+<%@ Page language="c#" Inherits="lannorio.WebModules.Shopping.Register" AutoEventWireup="false" %>
 <html>
 <head><title>会员注册</title></head>
 <body>

@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+
+namespace lannorio.WebModules.Tests
+{
+	// The site's own ways in, as a user takes them, shared by the tests of later jobs.
+	public static class Site
+	{
+		public static string Span(string html, string id)
+		{
+			Match m = Regex.Match(html, "<span id=\"" + id + "\"[^>]*>(.*?)</span>", RegexOptions.Singleline);
+			return m.Success ? m.Groups[1].Value : null;
+		}
+
+		// Registers a new customer through Shopping/Register.aspx (logged in afterwards); returns
+		// the login name.
+		public static string NewCustomer(Browser b, string password = "pw123")
+		{
+			string user = Browser.Unique("cu");
+			b.Get("Shopping/Register.aspx");
+			b.Post("RegisterBtn", new Dictionary<string, string> {
+				{ "UserName", user }, { "Password", password }, { "ConfirmPassword", password },
+				{ "Name", "张三" + user }, { "contactmethod", "tel 010-" + user } }, image: true);
+			return user;
+		}
+
+		// Opens a trial shop of the given kind through OpenShop/shopregister1-3 and logs its owner
+		// in through ManageShop/ownerlogin.aspx; returns the owner's name.
+		public static string NewTrialShop(Browser b, string shopkind = "数码家电", string password = "shop123")
+		{
+			string owner = Browser.Unique("sh");
+			b.Get("OpenShop/shopregister1.aspx");
+			b.Post("Submit1", new Dictionary<string, string> {
+				{ "name", owner }, { "textfield322", Span(b.Html, "Label1") }, { "Select2", "免费试用" } });
+			b.Post("Submit1", new Dictionary<string, string> {
+				{ "Password1", password }, { "Password2", password }, { "Text1", "店" + owner },
+				{ "Select1", shopkind }, { "Select2", "北京" }, { "Text2", "010-12345678" },
+				{ "Text3", owner + "@example.com" }, { "Text4", "李四" } });
+			OwnerLogin(b, owner, password);
+			return owner;
+		}
+
+		public static string OwnerLogin(Browser b, string owner, string password)
+		{
+			b.Get("ManageShop/ownerlogin.aspx");
+			return b.Post("myButton2", new Dictionary<string, string> {
+				{ "Username", owner }, { "Password", password }, { "VerifyCode", Span(b.Html, "Label2") } });
+		}
+
+		// Chooses template n (1 to 8) on ManageShop/Moduleselect.aspx.
+		public static string ChooseTemplate(Browser b, int n)
+		{
+			b.Get("ManageShop/Moduleselect.aspx");
+			return b.Post("Button" + n);
+		}
+	}
+}
