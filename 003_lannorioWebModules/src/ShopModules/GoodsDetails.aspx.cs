@@ -32,7 +32,7 @@ namespace lannorio.WebModules.ShopModules
 				this.GoodsImage.ImageUrl=newproductdetails.productimg;
 				this.UnitCost.Text = String.Format("{0:c}",newproductdetails.productprice);
 				this.desc.Text = newproductdetails.productdescript;
-				this.addToCart.NavigateUrl = "../shopping/AddToCart.aspx?GoodsID="+intGoodsId;
+				this.addToCart.NavigateUrl = "../Shopping/AddToCart.aspx?GoodsID="+intGoodsId;
 
 			 
 			}

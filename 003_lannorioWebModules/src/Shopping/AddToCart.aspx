@@ -1,0 +1,1 @@
+<%@ Page language="c#" Inherits="lannorio.WebModules.Shopping.AddToCart_aspx" AutoEventWireup="false" %>

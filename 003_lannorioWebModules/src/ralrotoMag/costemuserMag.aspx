@@ -1,0 +1,20 @@
+<%@ Page language="c#" Inherits="lannorio.WebModules.costemuserMag" AutoEventWireup="false" %>
+<html>
+<head><title>会员管理</title></head>
+<body>
+<h3>会员管理</h3>
+<table border="1">
+<tr><th>编号</th><th>用户名</th><th></th><th></th></tr>
+<asp:Repeater id="Repeater" runat="server"><ItemTemplate>
+<tr><td><%# DataBinder.Eval(Container.DataItem,"UserID") %></td><td><%# HttpUtility.HtmlEncode(DataBinder.Eval(Container.DataItem,"UserName").ToString()) %></td>
+<td><a href="costemuserinfo.aspx?id=<%# DataBinder.Eval(Container.DataItem,"UserID") %>">详细</a></td><td><a href="deletecostemuser.aspx?id=<%# DataBinder.Eval(Container.DataItem,"UserID") %>">删除</a></td></tr>
+</ItemTemplate></asp:Repeater>
+</table>
+<p>共 <asp:Label id="LabelRecord" runat="server"></asp:Label> 条，第 <asp:Label id="LabelRow" runat="server"></asp:Label> / <asp:Label id="LabelPage" runat="server"></asp:Label> 页
+<asp:HyperLink id="HLFistPage" runat="server">首页</asp:HyperLink>
+<asp:HyperLink id="HLPrevPage" runat="server">上一页</asp:HyperLink>
+<asp:HyperLink id="HLNextPage" runat="server">下一页</asp:HyperLink>
+<asp:HyperLink id="HLEndPage" runat="server">尾页</asp:HyperLink></p>
+<a href="mymanage.aspx">管理控制台</a>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ Page language="c#" Inherits="lannorio.WebModules.ralrotoMag.deleteshop" AutoEventWireup="false" %>
