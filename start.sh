@@ -8,6 +8,7 @@ pkill -f fastcgi-mono-server4 || true
 [ -f /tmp/lannorio-nginx.pid ] && nginx -c "$root/host/nginx.conf" -s stop 2>/dev/null || true
 [ "$1" = stop ] && exit 0
 
+service nginx stop >/dev/null 2>&1 || true
 service mariadb start >/dev/null
 mysql -uroot -e "CREATE DATABASE IF NOT EXISTS lannorio CHARACTER SET utf8mb4;
 	CREATE USER IF NOT EXISTS 'lannorio'@'localhost' IDENTIFIED BY 'lannorio';

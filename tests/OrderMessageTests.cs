@@ -14,12 +14,14 @@ namespace lannorio.WebModules.Tests
 			return d;
 		}
 
-		// The name prefix (grid$ctlNN) of the grid row whose label shows key, or null.
-		static string Row(string html, string key)
+		// The name prefix (grid$ctlNN) of the row of grid whose label shows key, or null.
+		static string Row(string html, string key, string grid = "")
 		{
 			foreach (Match tr in Regex.Matches(html, "<tr>(.*?)</tr>", RegexOptions.Singleline))
-				if (tr.Value.Contains(">" + key + "</span>"))
-					return Regex.Match(tr.Value, "name=\"(\\w+\\$ctl\\d+)\\$").Groups[1].Value;
+			{
+				string name = Regex.Match(tr.Value, "name=\"(" + grid + "\\w*\\$ctl\\d+)\\$").Groups[1].Value;
+				if (name != "" && tr.Value.Contains(">" + key + "</span>")) return name;
+			}
 			return null;
 		}
 
@@ -33,11 +35,12 @@ namespace lannorio.WebModules.Tests
 			return Regex.Match(html, "href='(" + page + "\\?\\w+=\\d+)'>" + Regex.Escape(text) + "<").Groups[1].Value;
 		}
 
-		// A trial shop (its owner logged in on the returned browser) and its products at the given prices.
-		static Browser Shop(out string[] goods, params string[] prices)
+		// A trial shop of owner (null: a new name; logged in on the returned browser) and its
+		// products at the given prices.
+		static Browser Shop(string name, out string[] goods, params string[] prices)
 		{
 			var owner = new Browser();
-			Site.NewTrialShop(owner);
+			Site.NewTrialShop(owner, owner: name);
 			goods = new string[prices.Length];
 			for (int i = 0; i < prices.Length; i++)
 				goods[i] = Site.AddProduct(owner, Browser.Unique("货"), prices[i]);
@@ -59,22 +62,42 @@ namespace lannorio.WebModules.Tests
 			return Regex.Match(Site.Span(customer.Html, "Message"), "\\d+$").Value;
 		}
 
-		// Opens the message detail page at the link showing text, answers it with reply.
-		static void Reply(Browser b, string list, string detail, string text, string reply)
+		// The id in the link to page on the row showing text.
+		static string Id(string html, string page, string text)
 		{
-			b.Get(list);
-			b.Get(detail.Substring(0, detail.LastIndexOf('/') + 1) + Link(b.Html, detail.Substring(detail.LastIndexOf('/') + 1), text));
+			return Regex.Match(Link(html, page, text), "\\d+$").Value;
+		}
+
+		// From list in dir, opens the detail page linked from text and answers with reply.
+		static void Reply(Browser b, string dir, string list, string detail, string text, string reply)
+		{
+			b.Get(dir + list);
+			b.Get(dir + Link(b.Html, detail, text));
 			Assert.Contains(">" + text + "</textarea>", b.Html);
 			b.Post("Button3");
 			b.Post("Button1", F("TextBox1", reply));
 			Assert.Contains("alert('信息发送成功')", b.Html);
 		}
 
+		// The owner writes to the buyer named 张三+user from the order list (orderDetailMag2).
+		static string MessageToCustomer(Browser owner, string user)
+		{
+			owner.Get("ManageShop/OrderMag.aspx");
+			owner.Get("ManageShop/" + Link(owner.Html, "orderDetailMag2.aspx", "张三" + user));
+			Assert.Contains(">张三" + user + "</div>", owner.Html);
+			Assert.Contains(">tel 010-" + user + "</textarea>", owner.Html);
+			string text = Browser.Unique("到货了");
+			owner.Post("Button3");
+			owner.Post("Button1", F("TextBox1", text));
+			Assert.Contains("alert('信息发送成功')", owner.Html);
+			return text;
+		}
+
 		[Fact]
 		public void Cart_AddsUpdatesRejectsBadInputRemovesAndMovesToNewCustomer()
 		{
 			string[] g;
-			Shop(out g, "10.5", "3");
+			Shop(null, out g, "10.5", "3");
 			var c = new Browser();
 			c.Get("Shopping/ShoppingCart.aspx");
 			Assert.Equal("暂时为空，请购物。", Site.Span(c.Html, "MyError"));
@@ -89,7 +112,9 @@ namespace lannorio.WebModules.Tests
 			c.Post("UpdateBtn", F(Row(c.Html, g[1]) + "$Remove", "on"), image: true);
 			Assert.Null(Row(c.Html, g[1]));
 			Assert.Equal("￥31.50", Site.Span(c.Html, "lblTotal"));
-			c.Post("UpdateBtn", F(Row(c.Html, g[0]) + "$GoodsQuantity", "0"), image: true);
+			c.Post("CheckoutBtn", F(Row(c.Html, g[0]) + "$GoodsQuantity", "0"), image: true);
+			Assert.Equal("您没有购买商品，不能进入结账页面。", Site.Span(c.Html, "MyError"));
+			c.Get("Shopping/ShoppingCart.aspx");
 			Assert.Equal("暂时为空，请购物。", Site.Span(c.Html, "MyError"));
 
 			Add(c, g[1]);
@@ -99,16 +124,19 @@ namespace lannorio.WebModules.Tests
 		}
 
 		[Fact]
-		public void Checkout_ListsCartPlacesOrderAndEmptiesCart()
+		public void Checkout_OnlyForCustomer_PlacesOrderAndEmptiesCart()
 		{
 			string[] g;
-			Shop(out g, "7");
+			Shop(null, out g, "7");
 			var c = new Browser();
-			Site.NewCustomer(c);
 			Add(c, g[0], g[0]);
 			c.Post("CheckoutBtn", null, image: true);
 			Assert.Contains(">" + g[0] + "<", c.Html);
 			Assert.Equal("￥14.00", Site.Span(c.Html, "TotalLbl"));
+			c.Post("SubmitBtn", null, image: true);
+			Assert.Equal("请核对您的订单", Site.Span(c.Html, "Header"));
+			Site.NewCustomer(c);
+			c.Get("Shopping/Checkout.aspx");
 			c.Post("SubmitBtn", null, image: true);
 			Assert.Equal("订单提交成功，商家会及时与您联系", Site.Span(c.Html, "Header"));
 			Assert.Matches("您的订单编号是： </b>\\d+$", Site.Span(c.Html, "Message"));
@@ -120,8 +148,8 @@ namespace lannorio.WebModules.Tests
 		public void OwnerOrders_OwnLinesOnlyRemoveLineContactMessageDelete()
 		{
 			string[] a, b;
-			var owner = Shop(out a, "5", "6");
-			var other = Shop(out b, "8");
+			var owner = Shop(Browser.Unique("ownerlong"), out a, "5", "6"); // longer than 10 characters
+			var other = Shop(null, out b, "8");
 			var c = new Browser();
 			string user = Site.NewCustomer(c);
 			string order = Order(c, a[0], a[1], b[0]);
@@ -135,14 +163,7 @@ namespace lannorio.WebModules.Tests
 			Assert.NotNull(Row(owner.Html, a[0]));
 			Assert.Null(Row(owner.Html, a[1]));
 
-			owner.Get("ManageShop/OrderMag.aspx");
-			owner.Get("ManageShop/" + Link(owner.Html, "orderDetailMag2.aspx", "张三" + user));
-			Assert.Contains(">张三" + user + "</div>", owner.Html);
-			Assert.Contains(">tel 010-" + user + "</textarea>", owner.Html);
-			string text = Browser.Unique("到货了");
-			owner.Post("Button3");
-			owner.Post("Button1", F("TextBox1", text));
-			Assert.Contains("alert('信息发送成功')", owner.Html);
+			string text = MessageToCustomer(owner, user);
 			c.Get("Shopping/customMsgList.aspx");
 			Assert.Contains(text, c.Html);
 
@@ -166,6 +187,50 @@ namespace lannorio.WebModules.Tests
 			c.Get("Shopping/changecustomdetail.aspx");
 			Assert.Equal("李四" + user, Browser.FormFields(c.Html)["TextBox3"]);
 			Assert.Equal("手机 139" + user, Browser.FormFields(c.Html)["TextBox4"]);
+		}
+
+		[Fact]
+		public void ShopMessages_CustomerAndOwnerListReadReplyDelete()
+		{
+			string[] g;
+			var owner = Shop(null, out g, "9");
+			var c = new Browser();
+			string user = Site.NewCustomer(c);
+			Order(c, g[0]);
+			string text = MessageToCustomer(owner, user), reply = Browser.Unique("请发货"), answer = Browser.Unique("已发货");
+			Reply(c, "Shopping/", "customMsgList.aspx", "customMsgDetail.aspx", text, reply);
+			Reply(owner, "ManageShop/", "companymsgMag.aspx", "companymsgDetail.aspx", reply, answer);
+
+			owner.Get("ManageShop/companymsgMag.aspx");
+			owner.Post("Button2", F(Row(owner.Html, Id(owner.Html, "companymsgDetail.aspx", reply)) + "$Remove", "on"));
+			Assert.DoesNotContain(reply, owner.Html);
+			c.Get("Shopping/customMsgList.aspx");
+			Assert.Contains(answer, c.Html);
+			c.Post("Button2", F(Row(c.Html, Id(c.Html, "customMsgDetail.aspx", text), "DataGrid1") + "$Remove1", "on"));
+			Assert.DoesNotContain(text, c.Html);
+			Assert.Contains(answer, c.Html);
+		}
+
+		[Fact]
+		public void CustomerMessages_ListReadReplyDelete()
+		{
+			var a = new Browser();
+			var b = new Browser();
+			Site.NewCustomer(a);
+			Site.NewCustomer(b);
+			string title = Browser.Unique("求购"), text = Browser.Unique("有货"), reply = Browser.Unique("多少钱");
+			a.Get("sendnewMsg.aspx?shopkind=shuma");
+			a.Post("Button1", F("Text1", title, "TEXTAREA1", "求购相机"));
+			b.Get("shopmain.aspx?shopkind=shuma");
+			b.Get(Regex.Match(b.Html, "href=\"shop.aspx\\?msgid=(\\d+)\">" + title).Groups[1].Value.Insert(0, "sendMsgto.aspx?msgid="));
+			b.Post("Send", F("Content", text));
+			Reply(a, "Shopping/", "customMsgList.aspx", "customMsgDetail2.aspx", text, reply);
+			b.Get("Shopping/customMsgList.aspx");
+			Assert.Contains(reply, b.Html);
+
+			a.Get("Shopping/customMsgList.aspx");
+			a.Post("Button1", F(Row(a.Html, Id(a.Html, "customMsgDetail2.aspx", text), "Datagrid2") + "$Remove2", "on"));
+			Assert.DoesNotContain(text, a.Html);
 		}
 	}
 }

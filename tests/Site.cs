@@ -25,10 +25,11 @@ namespace lannorio.WebModules.Tests
 		}
 
 		// Opens a trial shop of the given kind through OpenShop/shopregister1-3 and logs its owner
-		// in through ManageShop/ownerlogin.aspx; returns the owner's name.
-		public static string NewTrialShop(Browser b, string shopkind = "数码家电", string password = "shop123")
+		// in through ManageShop/ownerlogin.aspx; returns the owner's name. Use a new Browser for each:
+		// a second trial from one browser (cookie abc) puts its address on the blacklist.
+		public static string NewTrialShop(Browser b, string shopkind = "数码家电", string password = "shop123", string owner = null)
 		{
-			string owner = Browser.Unique("sh");
+			owner = owner ?? Browser.Unique("sh");
 			b.Get("OpenShop/shopregister1.aspx");
 			b.Post("Submit1", new Dictionary<string, string> {
 				{ "name", owner }, { "textfield322", Span(b.Html, "Label1") }, { "Select2", "免费试用" } });
@@ -52,6 +53,23 @@ namespace lannorio.WebModules.Tests
 		{
 			b.Get("ManageShop/Moduleselect.aspx");
 			return b.Post("Button" + n);
+		}
+
+		// Adds a product (description "描述"+name, stock 100, a 1x1 gif) through ManageShop/productMag.aspx
+		// as the logged-in owner, choosing template 1 first if none is chosen; returns its product id.
+		public static string AddProduct(Browser b, string name, string price = "12.50")
+		{
+			b.Get("ManageShop/productMag.aspx");
+			if (b.Address.AbsolutePath.EndsWith("selectmodleplease.htm"))
+			{
+				ChooseTemplate(b, 1);
+				b.Get("ManageShop/productMag.aspx");
+			}
+			b.Post("Create");
+			b.PostFile("AddNew", new Dictionary<string, string> { { "Textbox1", name }, { "NewBody", "描述" + name },
+				{ "Textbox2", price }, { "Textbox3", "100" } }, "File1", "p.gif",
+				System.Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw=="));
+			return Regex.Match(b.Html, "GoodsID=(\\d+)\">" + Regex.Escape(name) + "<").Groups[1].Value;
 		}
 	}
 }

@@ -443,14 +443,14 @@ END//
 -- Shop owner: products
 -- =====================================================================
 
--- The owner's products (productMag DataGrid, DataKeyField productid).
+-- The owner's products (productMag DataGrid, DataKeyField productid), newest first.
 CREATE OR REPLACE PROCEDURE MagageShop_productMag(IN userName VARCHAR(20))
 BEGIN
     SELECT p.productid, p.productName, p.productDescript, p.productPrice,
            p.kuchunliang, p.imgUrl, p.shopkind, p.shopid
       FROM product p JOIN shop s ON s.id = p.shopid
      WHERE s.username = userName
-     ORDER BY p.productid;
+     ORDER BY p.productid DESC;
 END//
 
 -- New product of the owner's shop; ret = new productid, 0 when the shop
@@ -841,18 +841,11 @@ BEGIN
 END//
 
 -- Owner removes an order from his list: his lines of it are deleted
--- (an order left without lines is deleted).  The code sends username cut
--- to 10 characters: a longer shop user name is found by that prefix when
--- exactly one shop has it.
-CREATE OR REPLACE PROCEDURE ManageShop_MsgRemoveOrderItem(IN orderid INT, IN username VARCHAR(10))
+-- (an order left without lines is deleted).
+CREATE OR REPLACE PROCEDURE ManageShop_MsgRemoveOrderItem(IN orderid INT, IN username VARCHAR(20))
 BEGIN
-    DECLARE v_shopid INT DEFAULT NULL;
-    SELECT s.id INTO v_shopid FROM shop s WHERE s.username = username;
-    IF v_shopid IS NULL AND CHAR_LENGTH(username) = 10
-       AND (SELECT COUNT(*) FROM shop x WHERE LEFT(x.username, 10) = username) = 1 THEN
-        SELECT x.id INTO v_shopid FROM shop x WHERE LEFT(x.username, 10) = username;
-    END IF;
-    DELETE d FROM OrderDetails d WHERE d.OrderID = orderid AND d.shopid = v_shopid;
+    DELETE d FROM OrderDetails d JOIN shop s ON s.id = d.shopid
+     WHERE d.OrderID = orderid AND s.username = username;
     DELETE o FROM Orders o
      WHERE o.OrderID = orderid
        AND NOT EXISTS (SELECT 1 FROM OrderDetails x WHERE x.OrderID = o.OrderID);

@@ -677,7 +677,7 @@ namespace myData
 			myCmd.CommandType=CommandType.StoredProcedure;
 			SqlParameter myParams=myCmd.Parameters.Add("@orderid",SqlDbType.Int,4);
 			myParams.Value=int.Parse(orderid);
-			SqlParameter myParams2=myCmd.Parameters.Add("@username",SqlDbType.VarChar,10);
+			SqlParameter myParams2=myCmd.Parameters.Add("@username",SqlDbType.VarChar,20);
 			myParams2.Value=username;
 			myCmd.ExecuteNonQuery();
 			Comm.conn.Close();

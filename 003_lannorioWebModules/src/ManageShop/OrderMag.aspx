@@ -9,7 +9,7 @@
 <asp:TemplateColumn HeaderText="删除"><ItemTemplate><asp:CheckBox id="delete" runat="server"></asp:CheckBox></ItemTemplate></asp:TemplateColumn>
 <asp:TemplateColumn HeaderText="订单号"><ItemTemplate><asp:Label id="orderid" runat="server" Text='<%# DataBinder.Eval(Container.DataItem,"OrderID") %>'></asp:Label></ItemTemplate></asp:TemplateColumn>
 <asp:BoundColumn DataField="OrderDate" HeaderText="日期" DataFormatString="{0:yyyy-MM-dd HH:mm}"></asp:BoundColumn>
-<asp:TemplateColumn HeaderText="买家"><ItemTemplate><a href='orderDetailMag2.aspx?userid=<%# DataBinder.Eval(Container.DataItem,"UserID") %>'><%# DataBinder.Eval(Container.DataItem,"Name") %></a></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn HeaderText="买家"><ItemTemplate><a href='orderDetailMag2.aspx?userid=<%# DataBinder.Eval(Container.DataItem,"UserID") %>'><%# Server.HtmlEncode(DataBinder.Eval(Container.DataItem,"Name").ToString()) %></a></ItemTemplate></asp:TemplateColumn>
 <asp:BoundColumn DataField="ItemCount" HeaderText="商品种数"></asp:BoundColumn>
 <asp:BoundColumn DataField="TotalCost" HeaderText="金额" DataFormatString="{0:c}"></asp:BoundColumn>
 <asp:TemplateColumn HeaderText="明细"><ItemTemplate><a href='orderDetailMag.aspx?OrderId=<%# DataBinder.Eval(Container.DataItem,"OrderID") %>'>查看</a></ItemTemplate></asp:TemplateColumn>

@@ -10,9 +10,9 @@
  CellPadding="3" SelectedItemStyle-BackColor="#FFFFCC" PagerStyle-Mode="NumericPages">
 <Columns>
 <asp:TemplateColumn HeaderText="商品名称">
-<ItemTemplate><a href='../ShopModules/GoodsDetails.aspx?GoodsID=<%# DataBinder.Eval(Container.DataItem,"productid") %>'><%# DataBinder.Eval(Container.DataItem,"productName") %></a></ItemTemplate>
+<ItemTemplate><a href="../ShopModules/GoodsDetails.aspx?GoodsID=<%# DataBinder.Eval(Container.DataItem,"productid") %>"><%# DataBinder.Eval(Container.DataItem,"productName") %></a></ItemTemplate>
 <EditItemTemplate><asp:TextBox id="productName" runat="server" MaxLength="20" Text='<%# DataBinder.Eval(Container.DataItem,"productName") %>'></asp:TextBox><br>
-<asp:TextBox id="EditBody" runat="server" TextMode="MultiLine" Rows="3" Text='<%# DataBinder.Eval(Container.DataItem,"productDescript") %>'></asp:TextBox></EditItemTemplate>
+<asp:TextBox id="EditBody" runat="server" Columns="30" MaxLength="300" Text='<%# DataBinder.Eval(Container.DataItem,"productDescript") %>'></asp:TextBox></EditItemTemplate>
 </asp:TemplateColumn>
 <asp:TemplateColumn HeaderText="价格">
 <ItemTemplate><%# DataBinder.Eval(Container.DataItem,"productPrice","{0:F2}") %></ItemTemplate>
@@ -23,7 +23,7 @@
 <EditItemTemplate><asp:TextBox id="Textbox5" runat="server" Columns="6" MaxLength="10" Text='<%# DataBinder.Eval(Container.DataItem,"kuchunliang") %>'></asp:TextBox></EditItemTemplate>
 </asp:TemplateColumn>
 <asp:TemplateColumn HeaderText="图片">
-<ItemTemplate><img src='../ShopModules/<%# DataBinder.Eval(Container.DataItem,"imgUrl") %>' width="60" height="60"></ItemTemplate>
+<ItemTemplate><img src="../ShopModules/<%# DataBinder.Eval(Container.DataItem,"imgUrl") %>" width="60" height="60"></ItemTemplate>
 <EditItemTemplate><input type="file" id="File2" runat="server"></EditItemTemplate>
 </asp:TemplateColumn>
 <asp:ButtonColumn CommandName="Select" Text="描述" ButtonType="PushButton"></asp:ButtonColumn>
@@ -36,7 +36,7 @@
 <asp:TableRow id="CreateNewRow" runat="server"><asp:TableCell><asp:Button id="Create" runat="server" Text="增加商品" OnClick="Create_Click"></asp:Button></asp:TableCell></asp:TableRow>
 <asp:TableRow id="AddNewControlsRow" runat="server" Visible="false"><asp:TableCell>
 商品名称：<asp:TextBox id="Textbox1" runat="server" MaxLength="20"></asp:TextBox><br>
-商品描述：<asp:TextBox id="NewBody" runat="server" TextMode="MultiLine" Rows="4" Columns="40"></asp:TextBox><br>
+商品描述：<asp:TextBox id="NewBody" runat="server" Columns="60" MaxLength="300"></asp:TextBox><br>
 价格：<asp:TextBox id="Textbox2" runat="server" Columns="8"></asp:TextBox>
 库存量：<asp:TextBox id="Textbox3" runat="server" Columns="6" MaxLength="10"></asp:TextBox><br>
 图片：<input type="file" id="File1" runat="server"><br>
