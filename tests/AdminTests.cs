@@ -204,6 +204,7 @@ namespace lannorio.WebModules.Tests
 			owner.Post("Button2", F("color", "#F7FFF7"));
 			owner.Get("ManageShop/sepcialProdutMag.aspx");
 			owner.Post("Button1", F("Text3", "特价" + name));
+			Assert.Equal("特价" + name, Browser.FormFields(owner.Get("ManageShop/sepcialProdutMag.aspx"))["Text3"]);
 			string goods = Site.AddProduct(owner, Browser.Unique("货"), "12.5");
 			var admin = Admin();
 			string id = Id(Row(admin, "Adminallshoper.aspx", name));
@@ -215,7 +216,7 @@ namespace lannorio.WebModules.Tests
 				Assert.Equal(name, r["username"]);
 			}
 			m.deletespecialAd(id);
-			Assert.Contains("id=\"Text3\" value=\"\"", owner.Get("ManageShop/sepcialProdutMag.aspx"));
+			Assert.Equal("", Browser.FormFields(owner.Get("ManageShop/sepcialProdutMag.aspx"))["Text3"]);
 
 			var c = new Browser();
 			string user = Site.NewCustomer(c), uid = Id(Row(admin, "costemuserMag.aspx", user));
