@@ -608,9 +608,7 @@ BEGIN
      LIMIT 10;
 END//
 
--- Best sellers of a kind (by quantity ordered).  Accepts the Chinese
--- kind name or its URL code (PopularGoods passes ?shopkind= unchanged);
--- NULL or '' means all kinds.
+-- Best sellers of a kind (by quantity ordered).
 CREATE OR REPLACE PROCEDURE shopping_MostSoldGoods(IN shopkind VARCHAR(10))
 BEGIN
     SELECT p.productid, p.productName, p.imgUrl, p.productPrice,
