@@ -44,30 +44,10 @@ namespace lannorio.WebModules.Tests
 			return Regex.Match(row, "\\?id=(\\d+)").Groups[1].Value;
 		}
 
-		static void Sql(string text, string p0)   // only to put a shop's dates in the past
-		{
-			using (var c = new MySqlConnector.MySqlConnection(System.Configuration.ConfigurationManager.AppSettings["ConnectionString"]))
-			using (var cmd = new MySqlConnector.MySqlCommand(text, c))
-			{
-				c.Open();
-				cmd.Parameters.AddWithValue("@p0", p0);
-				cmd.ExecuteNonQuery();
-			}
-		}
-
-		static void Backdate(string owner, string column, int days)
-		{
-			Sql("update shop set " + column + " = now() - interval " + days + " day where username = @p0", owner);
-		}
-
 		// Opens a paid shop (OpenShop/shopregister1 with 充值使用) and tops it up with money; returns its owner.
 		static string PaidShop(Browser b, string money)
 		{
-			string name = Browser.Unique("pd");
-			b.Get("OpenShop/shopregister1.aspx");
-			b.Post("Submit1", F("name", name, "textfield322", Site.Span(b.Html, "Label1"), "Select2", "充值使用"));
-			b.Post("Submit1", F("Password1", "shop123", "Password2", "shop123", "Text1", "店" + name, "Select1", "数码家电",
-				"Select2", "北京", "Text2", "010-12345678", "Text3", name + "@example.com", "Text4", "李四"));
+			string name = Site.NewPaidShop(b);
 			Assert.Contains("余额不足", Site.OwnerLogin(b, name, "shop123"));
 			new myData.myreader().AddshoperMoney(money, name);
 			Site.OwnerLogin(b, name, "shop123");
@@ -171,14 +151,14 @@ namespace lannorio.WebModules.Tests
 			string goods = Site.AddProduct(o1, Browser.Unique("货"), "5");
 			string img = new myData.myreader().getproductdetails(int.Parse(goods)).productimg;
 			Assert.Equal(200, Status("ShopModules/" + img));
-			Backdate(trial, "thedate", 7);
-			Backdate(paid, "MoneyDate", 9);   // 3 - 0.3*9 left
+			Site.Backdate(trial, "thedate", 7);
+			Site.Backdate(paid, "MoneyDate", 9);   // 3 - 0.3*9 left
 			var b = Admin();
 			string row = Row(b, "Adminnopayshop.aspx", trial);
 			Assert.Contains("href=\"shopdetail.aspx?id=" + Id(row) + "\"", row);
 			Assert.Null(Row(b, "Adminnopayshop.aspx", fresh));
 			Assert.Null(Row(b, "Adminnopayshop.aspx", paid));
-			Backdate(paid, "MoneyDate", 10);  // nothing left
+			Site.Backdate(paid, "MoneyDate", 10);  // nothing left
 			Assert.NotNull(Row(b, "Adminnopayshop.aspx", paid));
 			b.Get("ralrotoMag/deleteshop2.aspx?id=" + Id(row));
 			Assert.EndsWith("/ralrotoMag/Adminnopayshop.aspx", b.Address.AbsolutePath);

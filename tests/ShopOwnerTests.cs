@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MySqlConnector;
 using Xunit;
 
 namespace lannorio.WebModules.Tests
@@ -38,33 +37,6 @@ namespace lannorio.WebModules.Tests
 		{
 			b.Post("Submit1", F("Password1", password, "Password2", password, "Text1", shopname, "Select1", "图书音像",
 				"Select2", "上海", "Text2", "021-1234567", "Text3", "a@example.com", "Text4", "王五"));
-		}
-
-		static string NewPaidShop(string password)
-		{
-			var b = new Browser();
-			string owner = Browser.Unique("pd");
-			Step1(b, owner, Paid);
-			Step2(b, password, "店" + owner);
-			At(b, "shopregister3.aspx");
-			return owner;
-		}
-
-		// Runs SQL on MariaDB directly: only to set up a past date, or to read what a page stored.
-		static object Sql(string text, params string[] values)
-		{
-			using (var c = new MySqlConnection(System.Configuration.ConfigurationManager.AppSettings["ConnectionString"]))
-			using (var cmd = new MySqlCommand(text, c))
-			{
-				c.Open();
-				for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-				return cmd.ExecuteScalar();
-			}
-		}
-
-		static void Backdate(string owner, string column, int days)
-		{
-			Sql("update shop set " + column + " = now() - interval " + days + " day where username = @p0", owner);
 		}
 
 		[Fact]
@@ -136,10 +108,10 @@ namespace lannorio.WebModules.Tests
 			Alerted(b, "对不起，您所填的认证码不正确！");
 			Site.OwnerLogin(b, owner, "nope");
 			Alerted(b, "对不起，您所填的用户名或密码不正确！");
-			Backdate(owner, "thedate", 6);
+			Site.Backdate(owner, "thedate", 6);
 			Site.OwnerLogin(b, owner, "pw-l");
 			At(b, "ownermanage.aspx");
-			Backdate(owner, "thedate", 7);
+			Site.Backdate(owner, "thedate", 7);
 			Site.OwnerLogin(b, owner, "pw-l");
 			Alerted(b, "对不起，您已经过了试用期");
 			b.Get("ManageShop/ownerlogin.aspx");
@@ -256,7 +228,7 @@ namespace lannorio.WebModules.Tests
 		[Fact]
 		public void PaidShop_LogsInWhileBalanceLasts_BalanceShown()
 		{
-			string owner = NewPaidShop("pw-p");
+			string owner = Site.NewPaidShop(new Browser(), "pw-p");
 			var b = new Browser();
 			Site.OwnerLogin(b, owner, "pw-p");
 			Alerted(b, "对不起，您的余额不足");
@@ -267,7 +239,7 @@ namespace lannorio.WebModules.Tests
 			Assert.Equal("3.00元", Site.Span(b.Html, "Label1"));
 			Assert.Equal("10天", Site.Span(b.Html, "Label2"));
 			Assert.Null(Site.Span(b.Html, "Label3"));
-			Backdate(owner, "MoneyDate", 9);
+			Site.Backdate(owner, "MoneyDate", 9);
 			b.Get("ManageShop/searchshopmoney.aspx");
 			Assert.Equal("0.30元", Site.Span(b.Html, "Label1"));
 			Assert.Equal("1天", Site.Span(b.Html, "Label2"));
@@ -275,7 +247,7 @@ namespace lannorio.WebModules.Tests
 			var c = new Browser();
 			Site.OwnerLogin(c, owner, "pw-p");
 			At(c, "ownermanage.aspx");
-			Backdate(owner, "MoneyDate", 10);
+			Site.Backdate(owner, "MoneyDate", 10);
 			Site.OwnerLogin(b, owner, "pw-p");
 			Alerted(b, "对不起，您的余额不足");
 		}
@@ -289,7 +261,7 @@ namespace lannorio.WebModules.Tests
 			b.Get("ManageShop/SendMsgtoAdmin.aspx");
 			b.Post("Button1", F("TextBox1", msg));
 			Alerted(b, "信息发送成功");
-			Assert.Equal(1L, Convert.ToInt64(Sql("select count(*) from adminMsg where shopername = @p0 and msgdetail = @p1", owner, msg)));
+			Assert.Equal(1L, Convert.ToInt64(Site.Sql("select count(*) from adminMsg where shopername = @p0 and msgdetail = @p1", owner, msg)));
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using MySqlConnector;
 
 namespace lannorio.WebModules.Tests
 {
@@ -29,15 +30,26 @@ namespace lannorio.WebModules.Tests
 		// a second trial from one browser (cookie abc) puts its address on the blacklist.
 		public static string NewTrialShop(Browser b, string shopkind = "数码家电", string password = "shop123", string owner = null)
 		{
-			owner = owner ?? Browser.Unique("sh");
+			owner = OpenShop(b, "免费试用", shopkind, password, owner ?? Browser.Unique("sh"));
+			OwnerLogin(b, owner, password);
+			return owner;
+		}
+
+		// Opens a paid shop (no money yet, so it cannot log in); returns the owner's name.
+		public static string NewPaidShop(Browser b, string password = "shop123")
+		{
+			return OpenShop(b, "充值使用", "数码家电", password, Browser.Unique("pd"));
+		}
+
+		private static string OpenShop(Browser b, string use, string shopkind, string password, string owner)
+		{
 			b.Get("OpenShop/shopregister1.aspx");
 			b.Post("Submit1", new Dictionary<string, string> {
-				{ "name", owner }, { "textfield322", Span(b.Html, "Label1") }, { "Select2", "免费试用" } });
+				{ "name", owner }, { "textfield322", Span(b.Html, "Label1") }, { "Select2", use } });
 			b.Post("Submit1", new Dictionary<string, string> {
 				{ "Password1", password }, { "Password2", password }, { "Text1", "店" + owner },
 				{ "Select1", shopkind }, { "Select2", "北京" }, { "Text2", "010-12345678" },
 				{ "Text3", owner + "@example.com" }, { "Text4", "李四" } });
-			OwnerLogin(b, owner, password);
 			return owner;
 		}
 
@@ -70,6 +82,23 @@ namespace lannorio.WebModules.Tests
 				{ "Textbox2", price }, { "Textbox3", "100" } }, "File1", "p.gif",
 				System.Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw=="));
 			return Regex.Match(b.Html, "GoodsID=(\\d+)\">" + Regex.Escape(name) + "<").Groups[1].Value;
+		}
+
+		// Runs SQL on MariaDB directly: only to set up a past date, or to read what a page stored.
+		public static object Sql(string text, params string[] values)
+		{
+			using (var c = new MySqlConnection(System.Configuration.ConfigurationManager.AppSettings["ConnectionString"]))
+			using (var cmd = new MySqlCommand(text, c))
+			{
+				c.Open();
+				for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+				return cmd.ExecuteScalar();
+			}
+		}
+
+		public static void Backdate(string owner, string column, int days)
+		{
+			Sql("update shop set " + column + " = now() - interval " + days + " day where username = @p0", owner);
 		}
 	}
 }
