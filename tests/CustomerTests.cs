@@ -11,6 +11,9 @@ namespace lannorio.WebModules.Tests
 			var b = new Browser();
 			string user = Site.NewCustomer(b);
 			Assert.Contains("alert('注册成功！')", b.Html);
+			var cookies = b.Cookies.GetCookies(new System.Uri(Browser.Root));
+			Assert.NotNull(cookies[".LANNORIOAUTH"]);
+			Assert.NotNull(cookies["IStore_UserName"]);
 
 			var other = new Browser();
 			other.Get("Shopping/Register.aspx");

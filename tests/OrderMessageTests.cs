@@ -190,25 +190,28 @@ namespace lannorio.WebModules.Tests
 		}
 
 		[Fact]
-		public void ShopMessages_CustomerAndOwnerListReadReplyDelete()
+		public void ShopMessages_ShopperWritesFromShopPageOwnerRepliesShopperReads()
 		{
-			string[] g;
-			var owner = Shop(null, out g, "9");
+			var owner = new Browser();
+			Site.NewTrialShop(owner);
+			Site.ChooseTemplate(owner, 1);
+			string shopPage = Regex.Match(owner.Get("ManageShop/Main.aspx"), "ShopModules/Module1\\.aspx\\?id=\\d+").Value;
 			var c = new Browser();
-			string user = Site.NewCustomer(c);
-			Order(c, g[0]);
-			string text = MessageToCustomer(owner, user), reply = Browser.Unique("请发货"), answer = Browser.Unique("已发货");
-			Reply(c, "Shopping/", "customMsgList.aspx", "customMsgDetail.aspx", text, reply);
-			Reply(owner, "ManageShop/", "companymsgMag.aspx", "companymsgDetail.aspx", reply, answer);
+			Site.NewCustomer(c);
+			string text = Browser.Unique("有货吗"), reply = Browser.Unique("有货"), answer = Browser.Unique("请发货");
+			c.Get(shopPage);
+			c.Post("Button1", F("TEXTAREA3", text));
+			Reply(owner, "ManageShop/", "companymsgMag.aspx", "companymsgDetail.aspx", text, reply);
+			Reply(c, "Shopping/", "customMsgList.aspx", "customMsgDetail.aspx", reply, answer);
 
 			owner.Get("ManageShop/companymsgMag.aspx");
-			owner.Post("Button2", F(Row(owner.Html, Id(owner.Html, "companymsgDetail.aspx", reply)) + "$Remove", "on"));
-			Assert.DoesNotContain(reply, owner.Html);
+			Assert.Contains(answer, owner.Html);
+			owner.Post("Button2", F(Row(owner.Html, Id(owner.Html, "companymsgDetail.aspx", text)) + "$Remove", "on"));
+			Assert.DoesNotContain(text, owner.Html);
+			Assert.Contains(answer, owner.Html);
 			c.Get("Shopping/customMsgList.aspx");
-			Assert.Contains(answer, c.Html);
-			c.Post("Button2", F(Row(c.Html, Id(c.Html, "customMsgDetail.aspx", text), "DataGrid1") + "$Remove1", "on"));
-			Assert.DoesNotContain(text, c.Html);
-			Assert.Contains(answer, c.Html);
+			c.Post("Button2", F(Row(c.Html, Id(c.Html, "customMsgDetail.aspx", reply), "DataGrid1") + "$Remove1", "on"));
+			Assert.DoesNotContain(reply, c.Html);
 		}
 
 		[Fact]
