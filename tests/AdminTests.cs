@@ -2,19 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
+using static lannorio.WebModules.Tests.Site;
 
 namespace lannorio.WebModules.Tests
 {
 	// Issue 7: the admin's pages (login, shops, customers, messages) and the data-layer calls no page makes.
 	public class AdminTests
 	{
-		static Dictionary<string, string> F(params string[] kv)
-		{
-			var d = new Dictionary<string, string>();
-			for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-			return d;
-		}
-
 		static string Login(Browser b, string name, string password)
 		{
 			b.Get("ralrotoMag/hjslogin.aspx");

@@ -1,19 +1,13 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
+using static lannorio.WebModules.Tests.Site;
 
 namespace lannorio.WebModules.Tests
 {
 	// Issue 6: the cart, checkout, the owner's orders, contact details and messages.
 	public class OrderMessageTests
 	{
-		static Dictionary<string, string> F(params string[] kv)
-		{
-			var d = new Dictionary<string, string>();
-			for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-			return d;
-		}
-
 		// The name prefix (grid$ctlNN) of the row of grid whose label shows key, or null.
 		static string Row(string html, string key, string grid = "")
 		{

@@ -3,21 +3,13 @@ using System.Collections.Generic;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static lannorio.WebModules.Tests.Site;
 
 namespace lannorio.WebModules.Tests
 {
 	// Issue 4: the shop owner's texts, pictures, colour, special-price slogan and products.
 	public class ShopContentTests
 	{
-		static readonly byte[] Gif = Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
-
-		static Dictionary<string, string> F(params string[] kv)
-		{
-			var d = new Dictionary<string, string>();
-			for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-			return d;
-		}
-
 		// A logged-in owner of a new trial shop, with template n chosen (0: none).
 		static Browser Owner(int template = 1)
 		{

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Xunit;
+using static lannorio.WebModules.Tests.Site;
 
 namespace lannorio.WebModules.Tests
 {
@@ -8,13 +9,6 @@ namespace lannorio.WebModules.Tests
 	public class ShopOwnerTests
 	{
 		const string Trial = "免费试用", Paid = "充值使用";
-
-		static Dictionary<string, string> F(params string[] kv)
-		{
-			var d = new Dictionary<string, string>();
-			for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-			return d;
-		}
 
 		static void Alerted(Browser b, string text)
 		{

@@ -2,21 +2,13 @@ using System.Collections.Generic;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static lannorio.WebModules.Tests.Site;
 
 namespace lannorio.WebModules.Tests
 {
 	// Issue 5: category pages, purchase requests, shop pages, product detail, search.
 	public class ShopperTests
 	{
-		static readonly byte[] Gif = System.Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
-
-		static Dictionary<string, string> F(params string[] kv)
-		{
-			var d = new Dictionary<string, string>();
-			for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-			return d;
-		}
-
 		// The href (decoded) of the link whose text starts with text.
 		static string Href(string html, string text)
 		{

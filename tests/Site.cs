@@ -7,6 +7,16 @@ namespace lannorio.WebModules.Tests
 	// The site's own ways in, as a user takes them, shared by the tests of later jobs.
 	public static class Site
 	{
+		public static readonly byte[] Gif = System.Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
+
+		// Form fields from name, value pairs.
+		public static Dictionary<string, string> F(params string[] kv)
+		{
+			var d = new Dictionary<string, string>();
+			for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+			return d;
+		}
+
 		public static string Span(string html, string id)
 		{
 			Match m = Regex.Match(html, "<span id=\"" + id + "\"[^>]*>(.*?)</span>", RegexOptions.Singleline);

@@ -740,8 +740,7 @@ END//
 -- product are added up).
 CREATE OR REPLACE PROCEDURE shopping_TransplantShoppingCart(IN OldShoppingCartId VARCHAR(50), IN NewShoppingCartId VARCHAR(50))
 BEGIN
-    IF OldShoppingCartId IS NOT NULL AND NewShoppingCartId IS NOT NULL
-       AND OldShoppingCartId <> NewShoppingCartId THEN
+    IF OldShoppingCartId <> NewShoppingCartId THEN
         UPDATE ShoppingCart n JOIN ShoppingCart o
                ON o.GoodsID = n.GoodsID AND o.CartID = OldShoppingCartId
            SET n.Quantity = n.Quantity + o.Quantity
@@ -763,12 +762,10 @@ CREATE OR REPLACE PROCEDURE shopping_AddOrder(IN UserID INT, IN ShoppingCartID V
 BEGIN
     DECLARE v_lines INT DEFAULT 0;
     DECLARE v_order INT DEFAULT 0;
-    DECLARE EXIT HANDLER FOR SQLEXCEPTION BEGIN ROLLBACK; RESIGNAL; END;
     SELECT COUNT(*) INTO v_lines
       FROM ShoppingCart c JOIN product p ON p.productid = c.GoodsID
      WHERE c.CartID = ShoppingCartID;
     IF v_lines > 0 THEN
-        START TRANSACTION;
         INSERT INTO Orders (UserID, OrderDate) VALUES (UserID, IFNULL(OrderDate, NOW()));
         SET v_order = LAST_INSERT_ID();
         INSERT INTO OrderDetails (OrderID, GoodsID, shopid, productName, Quantity, UnitCost)
@@ -776,7 +773,6 @@ BEGIN
           FROM ShoppingCart c JOIN product p ON p.productid = c.GoodsID
          WHERE c.CartID = ShoppingCartID;
         DELETE c FROM ShoppingCart c WHERE c.CartID = ShoppingCartID;
-        COMMIT;
     END IF;
     SET OrderID = v_order;
 END//
@@ -1116,8 +1112,7 @@ END//
 --   SELECT <a_TableList> FROM <a_TableName> <a_SelectWhere> <a_SelectOrder>
 --   LIMIT size OFFSET (page-1)*size;  RecordCount = rows matching.
 -- The where text may be T-SQL: getdate() -> now(),
--- DATEDIFF(day, a, b) -> DATEDIFF(b, a).  '' means no filter; a filter
--- without the word WHERE gets it.
+-- DATEDIFF(day, a, getdate()) -> DATEDIFF(now(), a).
 -- =====================================================================
 
 CREATE OR REPLACE PROCEDURE up_GetTopicList(
@@ -1125,23 +1120,11 @@ CREATE OR REPLACE PROCEDURE up_GetTopicList(
     IN a_SelectOrderId VARCHAR(20), IN a_SelectOrder VARCHAR(50),
     IN a_intPageNo INT, IN a_intPageSize INT, OUT RecordCount INT)
 BEGIN
-    DECLARE v_where TEXT DEFAULT TRIM(IFNULL(a_SelectWhere, ''));
-    DECLARE v_order TEXT DEFAULT TRIM(IFNULL(a_SelectOrder, ''));
-    DECLARE v_page INT DEFAULT IFNULL(a_intPageNo, 1);
-    DECLARE v_size INT DEFAULT IFNULL(a_intPageSize, 10);
-    IF v_page < 1 THEN SET v_page = 1; END IF;
-    IF v_size < 1 THEN SET v_size = 10; END IF;
-
+    DECLARE v_where TEXT DEFAULT IFNULL(a_SelectWhere, '');
     SET v_where = REGEXP_REPLACE(v_where, '(?i)getdate\\s*\\(\\s*\\)', 'now()');
     SET v_where = REGEXP_REPLACE(v_where,
-        '(?i)datediff\\s*\\(\\s*(?:day|dd|d)\\s*,\\s*([^,]+?)\\s*,\\s*(now\\(\\)|[^,()]+?)\\s*\\)',
+        '(?i)datediff\\s*\\(\\s*day\\s*,\\s*([^,]+?)\\s*,\\s*(now\\(\\))\\s*\\)',
         'DATEDIFF(\\2, \\1)');
-    IF v_where <> '' AND NOT (v_where REGEXP '(?i)^where\\b') THEN
-        SET v_where = CONCAT('WHERE ', v_where);
-    END IF;
-    IF v_order = '' AND IFNULL(a_SelectOrderId, '') <> '' THEN
-        SET v_order = CONCAT('ORDER BY ', a_SelectOrderId);
-    END IF;
 
     SET @utl_sql = CONCAT('SELECT COUNT(*) INTO @utl_cnt FROM ', a_TableName, ' ', v_where);
     PREPARE utl_stmt FROM @utl_sql;
@@ -1149,8 +1132,8 @@ BEGIN
     DEALLOCATE PREPARE utl_stmt;
     SET RecordCount = @utl_cnt;
 
-    SET @utl_sql = CONCAT('SELECT ', a_TableList, ' FROM ', a_TableName, ' ', v_where, ' ', v_order,
-                          ' LIMIT ', v_size, ' OFFSET ', (v_page - 1) * v_size);
+    SET @utl_sql = CONCAT('SELECT ', a_TableList, ' FROM ', a_TableName, ' ', v_where, ' ', a_SelectOrder,
+                          ' LIMIT ', a_intPageSize, ' OFFSET ', (a_intPageNo - 1) * a_intPageSize);
     PREPARE utl_stmt FROM @utl_sql;
     EXECUTE utl_stmt;
     DEALLOCATE PREPARE utl_stmt;

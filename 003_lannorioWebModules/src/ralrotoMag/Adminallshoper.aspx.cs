@@ -2,16 +2,9 @@ namespace lannorio.WebModules.ralrotoMag
 {
 	using System;
 	using System.Data;
-	using System.Web;
-	using System.Web.UI.WebControls;
-	using System.Web.UI.HtmlControls;
-	using Common;
-	using System.Web.SessionState;
-	using System.Web.Security;
-	using myData;
 	using System.Data.SqlClient;
 	/// <summary>
-	/// Adminallshoper 的摘要说明。
+	/// Adminallshoper 所有店铺，分页方式同 Adminnopayshop（不加过滤条件）。
 	/// </summary>
 	public class Adminallshoper : System.Web.UI.Page
 	{
@@ -26,7 +19,6 @@ namespace lannorio.WebModules.ralrotoMag
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			// 在此处放置用户代码以初始化页面
 			if (Session["admin"] == null )
 			{
 				Response.Redirect("hjslogin.aspx");
@@ -67,15 +59,12 @@ namespace lannorio.WebModules.ralrotoMag
 			// Total record
 			objCommand.Parameters.Add("@RecordCount",SqlDbType.Int);
 			objCommand.Parameters["@RecordCount"].Direction=ParameterDirection.Output;
-			objCommand.Parameters.Add("RowCount",SqlDbType.Int);
-			objCommand.Parameters["RowCount"].Direction=ParameterDirection.ReturnValue;
 			
 			//ralroto_execture
 			Repeater.DataSource=objCommand.ExecuteReader();
 			Repeater.DataBind();
 			conn.conn.Close();
 			int intRecordCount=(int)objCommand.Parameters["@RecordCount"].Value;
-			int intRow=(int)objCommand.Parameters["RowCount"].Value;
 			//ralroto_show two parameters
 			LabelRecord.Text=intRecordCount.ToString();
 			LabelRow.Text=PageCur.ToString();
@@ -109,24 +98,10 @@ namespace lannorio.WebModules.ralrotoMag
 			}
 		}
 
-		#region ralroto_Web Form Designer generated code
 		override protected void OnInit(EventArgs e)
 		{
-			//
-			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
-			//
-			InitializeComponent();
+			this.Load += new System.EventHandler(this.Page_Load);
 			base.OnInit(e);
 		}
-		
-		/// <summary>
-		/// Required method for Designer support - do not modify
-		/// the contents of this method with the code editor.
-		/// </summary>
-		private void InitializeComponent()
-		{    
-			this.Load += new System.EventHandler(this.Page_Load);
-		}
-		#endregion
 	}
 }
