@@ -68,7 +68,15 @@ namespace lannorio.WebModules.Tests
 			if (fields != null)
 				foreach (var field in fields)
 					form[field.Key] = field.Value;
-			if (image) { form[clicked + ".x"] = "1"; form[clicked + ".y"] = "1"; }
+			if (image)
+			{
+				// A browser shows an image button without art as its alternate text; one whose
+				// picture is set (a 1x1 placeholder here) cannot be seen or clicked.
+				Match button = Regex.Match(Html, @"<input\b[^>]*\bname=""" + Regex.Escape(clicked) + @"""[^>]*>");
+				if (!button.Success || string.IsNullOrEmpty(Attribute(button.Value, "alt")) || !string.IsNullOrEmpty(Attribute(button.Value, "src")))
+					throw new Exception("No button " + clicked + " shown with its label at " + Address);
+				form[clicked + ".x"] = "1"; form[clicked + ".y"] = "1";
+			}
 			else if (clicked != null) form[clicked] = "1";
 			return form;
 		}

@@ -9,7 +9,7 @@
 <img id="IMG1" runat="server" src="images/blank.gif" alt="" />
 用户名：<input type="text" id="Text1" runat="server" /><br />
 密码：<input type="password" id="Password1" runat="server" /><br />
-<input type="image" id="Image1" runat="server" src="images/blank.gif" alt="登录" />
+<input type="image" id="Image1" runat="server" alt="登录" />
 <asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="Text1" ErrorMessage="请输入用户名" Display="None"></asp:RequiredFieldValidator>
 <asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="Password1" ErrorMessage="请输入密码" Display="None"></asp:RequiredFieldValidator>
 <asp:ValidationSummary id="ValidationSummary1" runat="server"></asp:ValidationSummary>
@@ -23,7 +23,7 @@
 <option>数码家电</option><option>电脑软件</option><option>图书音像</option><option>成人用品</option><option>美容美发</option>
 <option>服装内衣</option><option>鞋帽箱包</option><option>礼品玩具</option><option>服务行业</option><option>其它商品</option>
 </select>
-<asp:ImageButton id="search" runat="server" ImageUrl="images/blank.gif" AlternateText="搜索" CausesValidation="false"
+<asp:ImageButton id="search" runat="server" AlternateText="搜索" CausesValidation="false"
  OnClientClick="location.href='Shopping/productsearch.aspx?CurrentPage=1&ss='+encodeURIComponent(document.getElementById('keyword').value)+'&Select1='+encodeURIComponent(document.getElementById('selectOrder').value);return false;"></asp:ImageButton>
 
 <h4>热销商品</h4>

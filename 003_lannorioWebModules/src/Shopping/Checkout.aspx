@@ -16,7 +16,7 @@
 </asp:DataGrid>
 <p>总计：<asp:Label id="TotalLbl" runat="server"></asp:Label></p>
 <p><asp:Label id="Message" runat="server"></asp:Label></p>
-<asp:ImageButton id="SubmitBtn" runat="server" ImageUrl="../images/blank.gif" AlternateText="提交订单"></asp:ImageButton>
+<asp:ImageButton id="SubmitBtn" runat="server" AlternateText="提交订单"></asp:ImageButton>
 <asp:HyperLink id="BackHyperLink" runat="server" NavigateUrl="ShoppingCart.aspx">返回购物车</asp:HyperLink>
 </form>
 </body>

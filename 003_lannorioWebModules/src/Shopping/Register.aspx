@@ -11,7 +11,7 @@
 <tr><td>确认密码：</td><td><asp:TextBox id="ConfirmPassword" runat="server" TextMode="Password"></asp:TextBox></td></tr>
 <tr><td>姓名：</td><td><asp:TextBox id="Name" runat="server"></asp:TextBox></td></tr>
 <tr><td>联系方式：</td><td><asp:TextBox id="contactmethod" runat="server"></asp:TextBox></td></tr>
-<tr><td></td><td><asp:ImageButton id="RegisterBtn" runat="server" ImageUrl="../images/blank.gif" AlternateText="注册"></asp:ImageButton></td></tr>
+<tr><td></td><td><asp:ImageButton id="RegisterBtn" runat="server" AlternateText="注册"></asp:ImageButton></td></tr>
 </table>
 </form>
 </body>

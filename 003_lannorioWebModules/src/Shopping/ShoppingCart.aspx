@@ -18,8 +18,8 @@
 </Columns>
 </asp:DataGrid>
 <p>总计：<asp:Label id="lblTotal" runat="server"></asp:Label></p>
-<asp:ImageButton id="UpdateBtn" runat="server" ImageUrl="../images/blank.gif" AlternateText="更新购物车"></asp:ImageButton>
-<asp:ImageButton id="CheckoutBtn" runat="server" ImageUrl="../images/blank.gif" AlternateText="结账"></asp:ImageButton>
+<asp:ImageButton id="UpdateBtn" runat="server" AlternateText="更新购物车"></asp:ImageButton>
+<asp:ImageButton id="CheckoutBtn" runat="server" AlternateText="结账"></asp:ImageButton>
 </asp:Panel>
 </form>
 </body>

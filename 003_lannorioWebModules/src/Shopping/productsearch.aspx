@@ -8,7 +8,7 @@
 <asp:DropDownList id="DropDownList1" runat="server">
 <asp:ListItem>数码家电</asp:ListItem><asp:ListItem>电脑软件</asp:ListItem><asp:ListItem>图书音像</asp:ListItem><asp:ListItem>成人用品</asp:ListItem><asp:ListItem>美容美发</asp:ListItem><asp:ListItem>服装内衣</asp:ListItem><asp:ListItem>鞋帽箱包</asp:ListItem><asp:ListItem>礼品玩具</asp:ListItem><asp:ListItem>服务行业</asp:ListItem><asp:ListItem>其它商品</asp:ListItem>
 </asp:DropDownList>
-<input type="image" id="Imagebutton12" runat="server" src="../images/blank.gif" alt="搜索">
+<input type="image" id="Imagebutton12" runat="server" alt="搜索">
 </td></tr>
 <tr><td><table cellpadding="6">
 <asp:Repeater id="Repeater" runat="server"><ItemTemplate>
