@@ -24,6 +24,6 @@ nohup fastcgi-mono-server4 /applications=/lannorio/WebModules:"$root/003_lannori
 	/socket=tcp:127.0.0.1:9000 /printlog=false > /tmp/lannorio-fastcgi.log 2>&1 &
 nginx -c "$root/host/nginx.conf"
 for i in $(seq 60); do
-	curl -s -o /dev/null http://localhost/lannorio/WebModules/web.config && break || sleep 1
+	[ "$(curl -s -o /dev/null -w "%{http_code}" http://localhost/lannorio/WebModules/web.config)" = 403 ] && break || sleep 1
 done
 echo "Site: http://localhost/lannorio/WebModules/shopmain.aspx?shopkind=shuma"
