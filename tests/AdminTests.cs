@@ -162,6 +162,16 @@ namespace lannorio.WebModules.Tests
 		}
 
 		[Fact]
+		public void DataSetReleasesItsConnectionWhenTheProcedureFails()
+		{
+			Func<long> connections = () => Convert.ToInt64(Site.Sql("select count(*) from information_schema.PROCESSLIST where USER = 'lannorio'"));
+			long before = connections();
+			for (int i = 0; i < 5; i++)
+				Assert.ThrowsAny<Exception>(() => new lannorio.Data.Dataset().RunProcedure("no_such_procedure", new System.Data.IDataParameter[0], "t"));
+			Assert.True(connections() - before <= 2);
+		}
+
+		[Fact]
 		public void DataLayerCallsNoPageMakes()
 		{
 			var owner = new Browser();

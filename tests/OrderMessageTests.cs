@@ -160,6 +160,10 @@ namespace lannorio.WebModules.Tests
 			string text = MessageToCustomer(owner, user);
 			c.Get("Shopping/customMsgList.aspx");
 			Assert.Contains(text, c.Html);
+			c.Get("Shopping/changecustomdetail.aspx");
+			c.Post("Button1", F("TextBox3", "Tom & Jerry <2>"));
+			owner.Get("ManageShop/OrderMag.aspx");
+			Assert.Contains(">Tom &amp; Jerry &lt;2&gt;</div>", owner.Get("ManageShop/" + Link(owner.Html, "orderDetailMag2.aspx", "Tom &amp; Jerry &lt;2&gt;")));
 
 			owner.Get("ManageShop/OrderMag.aspx");
 			owner.Post("Button1", F(Row(owner.Html, order) + "$delete", "on"));
@@ -197,6 +201,14 @@ namespace lannorio.WebModules.Tests
 			c.Post("Button1", F("TEXTAREA3", text));
 			Reply(owner, "ManageShop/", "companymsgMag.aspx", "companymsgDetail.aspx", text, reply);
 			Reply(c, "Shopping/", "customMsgList.aspx", "customMsgDetail.aspx", reply, answer);
+			var other = new Browser();
+			Site.NewTrialShop(other);
+			other.Get("ManageShop/companymsgDetail.aspx?msgid=" + Id(owner.Get("ManageShop/companymsgMag.aspx"), "companymsgDetail.aspx", text));
+			Assert.DoesNotContain(text, other.Html);
+			other.Post("Button3");
+			string stray = Browser.Unique("别家");
+			other.Post("Button1", F("TextBox1", stray));
+			Assert.DoesNotContain(stray, c.Get("Shopping/customMsgList.aspx"));
 
 			owner.Get("ManageShop/companymsgMag.aspx");
 			Assert.Contains(answer, owner.Html);

@@ -141,6 +141,12 @@ namespace lannorio.WebModules.Tests
 			b.Get("ManageShop/Main.aspx");
 			b.Get(Regex.Match(b.Html, "ShopModules/Module1\\.aspx\\?id=\\d+").Value);
 			Assert.Contains("bgcolor=\"#123456\"", b.Html);
+			b.Get("ManageShop/setbackcolor.aspx");
+			b.Post("Button1");
+			b.Post("Button1", F("TextBox1", "#654321"));
+			radio = Regex.Match(b.Html, "<input[^>]*id=\"Radio7\"[^>]*>").Value;
+			b.Post("Button2", F(Browser.Attribute(radio, "name"), Browser.Attribute(radio, "value")));
+			Assert.Contains("<body id=\"body1\" bgcolor=\"" + Browser.Attribute(radio, "value") + "\"", b.Html);
 		}
 
 		[Fact]
@@ -193,6 +199,11 @@ namespace lannorio.WebModules.Tests
 			Alerted(b, "请选择图片！");
 			b.Get("ManageShop/shopimgAdMag.aspx");
 			b.PostFile("Button1", F("Text1", "t"), "File1", "a.png", Gif);
+			Alerted(b, "此格式文件不能上传！");
+			b.PostFile("Button1", F("Text1", "t"), "File1", "a.swf", Gif);
+			Alerted(b, "此格式文件不能上传！");
+			b.Get("ManageShop/companyimgMag.aspx");
+			b.PostFile("Button1", null, "File1", "a.swf", Gif);
 			Alerted(b, "此格式文件不能上传！");
 			b.Get("ManageShop/productMag.aspx");
 			b.Post("Create");

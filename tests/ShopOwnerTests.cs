@@ -150,6 +150,10 @@ namespace lannorio.WebModules.Tests
 			Alerted(c, "对不起，您所填的用户名或密码不正确！");
 			Site.OwnerLogin(c, owner, "new-1");
 			At(c, "ownermanage.aspx");
+
+			var d = new Browser();
+			d.Get("ManageShop/findpass2.aspx");
+			At(d, "findpass1.aspx");
 		}
 
 		[Fact]
@@ -191,6 +195,12 @@ namespace lannorio.WebModules.Tests
 			var shopper = new Browser();
 			shopper.Get(link.Substring(Browser.Root.Length));
 			Assert.Contains("店" + owner, shopper.Html);
+			var r = new Random();
+			var away = new Browser("127." + r.Next(1, 255) + "." + r.Next(0, 256) + "." + r.Next(1, 255));
+			Site.NewTrialShop(away);
+			Site.ChooseTemplate(away, 1);
+			away.Get("ManageShop/Main.aspx");
+			Assert.Contains("href=\"http://127.0.0.1/lannorio/WebModules/ShopModules/Module1.aspx?id=" + Site.Span(away.Html, "shopid") + "\"", away.Html);
 
 			b.Get("ManageShop/loginout.aspx");
 			foreach (string page in new[] { "Main.aspx", "passwordMag.aspx", "Moduleselect.aspx" })

@@ -874,10 +874,12 @@ BEGIN
      ORDER BY m.Msgid DESC;
 END//
 
-CREATE OR REPLACE PROCEDURE ManageShop_cmpgetmsgDetail(IN msgid INT, OUT msg VARCHAR(500))
+-- Message msgid, when it was written to the shop of shopuser.
+CREATE OR REPLACE PROCEDURE ManageShop_cmpgetmsgDetail(IN msgid INT, IN shopuser VARCHAR(30), OUT msg VARCHAR(500))
 BEGIN
     SET msg = NULL;
-    SELECT m.msg INTO msg FROM shopMsg m WHERE m.Msgid = msgid;
+    SELECT m.msg INTO msg FROM shopMsg m JOIN shop s ON s.id = m.shopid
+     WHERE m.Msgid = msgid AND s.username = shopuser;
 END//
 
 CREATE OR REPLACE PROCEDURE ManageShop_MsgRemoveItem(IN msgid INT)
@@ -885,12 +887,12 @@ BEGIN
     DELETE m FROM shopMsg m WHERE m.Msgid = msgid;
 END//
 
--- Owner answers customer message msgid (shopMsg): goes to its sender.
+-- Owner answers customer message msgid (shopMsg) to the owner's shop: goes to its sender.
 CREATE OR REPLACE PROCEDURE ManageShop_sendMsgtoCustemer(IN shopuser VARCHAR(30), IN msg VARCHAR(500), IN msgid INT)
 BEGIN
     INSERT INTO customShopMsg (shopid, userid, msg, msgtime)
     SELECT s.id, m.userid, msg, NOW()
-      FROM shopMsg m JOIN shop s ON s.username = shopuser
+      FROM shopMsg m JOIN shop s ON s.username = shopuser AND s.id = m.shopid
      WHERE m.Msgid = msgid;
 END//
 

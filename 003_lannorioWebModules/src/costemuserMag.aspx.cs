@@ -73,6 +73,7 @@ namespace lannorio.WebModules
 			//ralroto_execture
 			Repeater.DataSource=objCommand.ExecuteReader();
 			Repeater.DataBind();
+			((SqlDataReader)Repeater.DataSource).Close();//ralroto_output values are set once the reader is closed
 			conn.conn.Close();
 			int intRecordCount=(int)objCommand.Parameters["@RecordCount"].Value;
 			int intRow=(int)objCommand.Parameters["RowCount"].Value;

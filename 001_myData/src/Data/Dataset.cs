@@ -20,9 +20,12 @@ namespace lannorio.Data {
 			objAdapter.SelectCommand = BuildQueryCommand(storedProcName, parameters);
 			// Fill opens the command's own connection when it is closed and closes it again
 			// afterwards, so the rows come through the connection built in BuildQueryCommand.
-			objAdapter.Fill(objDataSet, tableName);
-
-			myConnection.Close();
+			try {
+				objAdapter.Fill(objDataSet, tableName);
+			}
+			finally {
+				myConnection.Close();
+			}
 
 			return objDataSet;
 		}

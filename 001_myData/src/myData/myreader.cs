@@ -288,10 +288,12 @@ namespace myData
 			SqlDataReader myDataReader=myCmd.ExecuteReader(CommandBehavior.CloseConnection);
 			if(myDataReader.Read())
 			{
+				myDataReader.Close();
 				return true;
 			}
 			else
 			{
+				myDataReader.Close();
 				return false;
 			}
 		}
@@ -694,7 +696,7 @@ namespace myData
 			SqlDataReader myDataReader=myCmd.ExecuteReader(CommandBehavior.CloseConnection);
 			return myDataReader;
 		}
-		public string compgetMsg(string msgid)
+		public string compgetMsg(string msgid,string shopuser)
 		{
 			Common.Connetction Comm=new Common.Connetction ();
 
@@ -703,6 +705,8 @@ namespace myData
 			myCmd.CommandType=CommandType.StoredProcedure;
 			SqlParameter myParams=myCmd.Parameters.Add("@msgid",SqlDbType.Int,4);
 			myParams.Value=int.Parse(msgid);
+			SqlParameter myParams3=myCmd.Parameters.Add("@shopuser",SqlDbType.NVarChar,30);
+			myParams3.Value=shopuser;
 
 			SqlParameter myParams2=myCmd.Parameters.Add("@msg",SqlDbType.NVarChar,500);
 			myParams2.Direction=ParameterDirection.Output;
@@ -971,6 +975,7 @@ namespace myData
 			}
 			catch
 			{
+				Comm.conn.Close();
 				return (string.Empty);
 			}
 		}
@@ -1328,10 +1333,12 @@ namespace myData
 			SqlDataReader myDataReader=myCmd.ExecuteReader(CommandBehavior.CloseConnection);
 			if(myDataReader.Read())
 			{
+				myDataReader.Close();
 				return true;
 			}
 			else
 			{
+				myDataReader.Close();
 				return false;
 			}
 		}
@@ -1357,10 +1364,12 @@ namespace myData
 			SqlDataReader myDataReader=myCmd.ExecuteReader(CommandBehavior.CloseConnection);
 			if(myDataReader.Read())
 			{
+				myDataReader.Close();
 				return true;
 			}
 			else
 			{
+				myDataReader.Close();
 				return false;
 			}
 		}
@@ -1382,10 +1391,12 @@ namespace myData
 			SqlDataReader myReader = myCmd.ExecuteReader(CommandBehavior.CloseConnection);
 			if(myReader.Read())
 			{
+				myReader.Close();
 				return true;
 			}
 			else
 			{
+				myReader.Close();
 				return false;
 			}
 		}

@@ -33,7 +33,7 @@ namespace lannorio.WebModules.ManageShop
 				myData.myreader ms=new myData.myreader();         
 				myData.shopuserdetails shopdetail=new myData.shopuserdetails();
 				shopdetail=ms.getshopuserdetails(Session["shopownername"].ToString());//查找该店铺的信息，并返回相应的变量值
-				shopurl="http://localhost/lannorio/WebModules/"+shopdetail.src;
+				shopurl=Request.Url.GetLeftPart(UriPartial.Authority)+Request.ApplicationPath+"/"+shopdetail.src;
 				shopid=shopdetail.id;
 				username=Session["shopownername"].ToString();
 			}

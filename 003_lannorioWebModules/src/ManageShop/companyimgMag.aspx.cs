@@ -120,23 +120,23 @@ namespace lannorio.WebModules.ManageShop
 				filename = filepath.Substring(filepath.LastIndexOf("\\")+1); 
 				//上传文件的类型
 				fileExtension = filename.Substring(filename.LastIndexOf(".")+1); 
-				filename=(System.DateTime.Now).ToString()+"."+fileExtension;
+				filename=(System.DateTime.Now).ToString("yyyyMMddHHmmssfffffff")+"."+fileExtension;
 				filename=filename.Replace(":","-").Replace("/","-");
 				if(fileExtension == "BMP" || fileExtension == "bmp" || fileExtension == "gif" || fileExtension == "jpg" || fileExtension == "tif" || fileExtension == "eps"
-					||fileExtension=="GIF" || fileExtension == "JPG" || fileExtension == "TIF" || fileExtension == "EPS"||fileExtension=="swf" || fileExtension == "SWF")
+					||fileExtension=="GIF" || fileExtension == "JPG" || fileExtension == "TIF" || fileExtension == "EPS")
 				{
 					string myowner=Session["shopownername"].ToString();
 					myData.myreader ms=new myData.myreader();
+					string filepath2=Server.MapPath("../ShopModules");
+					//先保存新的图片
+					File1.PostedFile.SaveAs(filepath2+"\\"+filename);
 					//返回该店铺原有的图片。
 					string tt=ms.updatecompimg(myowner,filename);
-					string filepath2=Server.MapPath("../ShopModules");
 					//删掉该店铺原有的图片；
 					if(tt!="")
 					{
 						System.IO.File.Delete(filepath2+"\\"+tt);
 					}
-					//保存新的图片
-					File1.PostedFile.SaveAs(filepath2+"\\"+filename);
 					Response.Redirect("companyimgMag.aspx");
 				}
 				else

@@ -30,7 +30,7 @@ namespace lannorio.WebModules.ManageShop
 			if(!Page.IsPostBack)
 			{
 				myData.myreader ms=new myData.myreader();
-				TEXTAREA1.Value=ms.compgetMsg(Request.Params["msgid"]);//返回查看信息的信息内容。
+				TEXTAREA1.Value=ms.compgetMsg(Request.Params["msgid"],Session["shopownername"].ToString());//返回本店铺所收信息的信息内容。
 			}
 		}
 

@@ -19,6 +19,10 @@ namespace lannorio.WebModules.ManageShop
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
+			if(Session["username"]==null)
+			{
+				Response.Redirect("findpass1.aspx",true);
+			}
 		}
 
 		#region Web 窗体设计器生成的代码

@@ -34,7 +34,7 @@ namespace lannorio.WebModules.ManageShop
 				myData.UserDetails tt=new myData.UserDetails();
 				tt=ms.getcontactMethod(Request.Params["userid"]);
 				TEXTAREA1.Value=tt.contactmethod;
-				DIV1.InnerHtml =tt.name;
+				DIV1.InnerText =tt.name;
 			}
 		}
 

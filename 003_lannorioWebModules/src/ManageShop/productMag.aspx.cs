@@ -129,10 +129,10 @@ namespace lannorio.WebModules.ManageShop
 					int myindex2 = str7.LastIndexOf(".");
 					string sname = str7.Substring(myindex2 + 1); 
 					//创建新名称
-					string newimg = DateTime.Now.ToString() + "." + sname;
+					string newimg = DateTime.Now.ToString("yyyyMMddHHmmssfffffff") + "." + sname;
 					newimg = newimg.Replace(":" , "-").Replace("/","-"); 
 
-					if (sname=="BMP"||sname=="bmp"||sname=="gif"||sname=="jpg"||sname=="tif"||sname=="eps"||sname=="GIF"||sname=="JPG"||sname=="TIF"||sname=="EPS"||sname=="swf"||sname=="SWF")
+					if (sname=="BMP"||sname=="bmp"||sname=="gif"||sname=="jpg"||sname=="tif"||sname=="eps"||sname=="GIF"||sname=="JPG"||sname=="TIF"||sname=="EPS")
 					{
 						//取得相应数据
 						int productID = (int)NewsGrid.DataKeys[e.Item.ItemIndex];
@@ -142,16 +142,16 @@ namespace lannorio.WebModules.ManageShop
 						string productcuent = ((TextBox)e.Item.FindControl("Textbox4")).Text;
 						string imgsrc = ((TextBox)e.Item.FindControl("Textbox5")).Text;
 
+						//先保存新文件
+						string savepath=Server.MapPath("../ShopModules");//取得绝对路径
+						((HtmlInputFile)e.Item.FindControl("File2")).PostedFile.SaveAs(savepath + "\\" + newimg);
 						string oldimg;
 						myData.myreader dr = new myData.myreader();
 						oldimg = dr.updateproduct(shopName ,productName ,productprice ,productcuent ,imgsrc ,productID,newimg);
 						NewsGrid.EditItemIndex = -1;
 						BindGrid();
 						//删除源文件
-						string savepath=Server.MapPath("../ShopModules");//取得绝对路径
                         System.IO.File.Delete(savepath + "\\" + oldimg);
-						//保存新文件
-						((HtmlInputFile)e.Item.FindControl("File2")).PostedFile.SaveAs(savepath + "\\" + newimg);
 					}
 					else
 						Response.Write("<script>alert('此格式文件不能上传！')</script>");
@@ -235,10 +235,10 @@ namespace lannorio.WebModules.ManageShop
 					int myindex2 = str7.LastIndexOf(".");
 					string sname = str7.Substring(myindex2 + 1); 
 					string newimg;
-					newimg = DateTime.Now.ToString() + "." + sname;
+					newimg = DateTime.Now.ToString("yyyyMMddHHmmssfffffff") + "." + sname;
 					newimg = newimg.Replace(":" , "-").Replace("/","-"); 
 
-					if (sname=="BMP"||sname=="bmp"||sname=="gif"||sname=="jpg"||sname=="tif"||sname=="eps"||sname=="GIF"||sname=="JPG"||sname=="TIF"||sname=="EPS"||sname=="swf"||sname=="SWF")
+					if (sname=="BMP"||sname=="bmp"||sname=="gif"||sname=="jpg"||sname=="tif"||sname=="eps"||sname=="GIF"||sname=="JPG"||sname=="TIF"||sname=="EPS")
 					{
 						//调用增加商品信息的函数
 						int i;

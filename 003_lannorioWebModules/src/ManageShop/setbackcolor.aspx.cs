@@ -153,6 +153,7 @@ namespace lannorio.WebModules.ManageShop
 			else
 			{
 				Button1.Value = "自定义..";	
+				TextBox1.Text="";
 				TextBox1.Visible = false;
 				this.Radio1.Visible = true;
 				this.Radio2.Visible = true;

@@ -74,25 +74,25 @@ namespace lannorio.WebModules.ManageShop
 				int myindex2 = str7.LastIndexOf(".");
 				string sname = str7.Substring(myindex2 + 1); 
 				//创建新名称
-				string newimg = DateTime.Now.ToString() + "." + sname;
+				string newimg = DateTime.Now.ToString("yyyyMMddHHmmssfffffff") + "." + sname;
 				newimg = newimg.Replace(":" , "-").Replace("/","-"); 
 
-				if (sname=="BMP"||sname=="bmp"||sname=="gif"||sname=="jpg"||sname=="tif"||sname=="eps"||sname=="GIF"||sname=="JPG"||sname=="TIF"||sname=="EPS"||sname=="swf"||sname=="SWF")
+				if (sname=="BMP"||sname=="bmp"||sname=="gif"||sname=="jpg"||sname=="tif"||sname=="eps"||sname=="GIF"||sname=="JPG"||sname=="TIF"||sname=="EPS")
 				{
 					string shopName = Session["shopownername"].ToString();
 					string Adtitle = Text1.Value;
 
 					myData.myreader dr = new myData.myreader();
+					string savepath=Server.MapPath("../ShopModules");
+					//服务器先存储图片
+					((HtmlInputFile)File1).PostedFile.SaveAs(savepath + "\\" + newimg);
 					string oldimg;
 					oldimg = dr.updateshopAd (shopName ,Adtitle ,newimg);
-					string savepath=Server.MapPath("../ShopModules");
 					//若是更改就删除源图片
 					if(oldimg !="")
 					{
 						System.IO.File.Delete(savepath + "\\" + oldimg);
 					}
-					//服务器存储图片
-					((HtmlInputFile)File1).PostedFile.SaveAs(savepath + "\\" + newimg);
 					Response.Redirect("shopimgAdMag.aspx");
 
 				}

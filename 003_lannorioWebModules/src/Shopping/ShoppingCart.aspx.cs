@@ -96,7 +96,10 @@ namespace lannorio.WebModules.Shopping
 		private void CheckoutBtn_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
 			// 点击Checkout
+			this.MyError.Text="";
 			this.UpdateShoppingCartDatabase();
+			if(this.MyError.Text!="")
+				return;
 
 			// 获得ShoppingCartId
 			myBusiness hjsbusiness = new myBusiness();

@@ -81,8 +81,8 @@ namespace lannorio.WebModules.Shopping
 			LabelPage.Text=PageCount.ToString();
 			if (CurrentPage>1)
 			{
-				HLFistPage.NavigateUrl="productsearch.aspx?CurrentPage=1"+"&ss="+""+s_ss+"&Select1="+""+Select1+"";
-				HLPrevPage.NavigateUrl="productsearch.aspx?CurrentPage="+""+(CurrentPage-1)+"&ss="+""+s_ss+"&Select1="+""+Select1+"";
+				HLFistPage.NavigateUrl="productsearch.aspx?CurrentPage=1"+"&ss="+""+Server.UrlEncode(s_ss)+"&Select1="+""+Select1+"";
+				HLPrevPage.NavigateUrl="productsearch.aspx?CurrentPage="+""+(CurrentPage-1)+"&ss="+""+Server.UrlEncode(s_ss)+"&Select1="+""+Select1+"";
 			}
 			else 
 			{
@@ -91,8 +91,8 @@ namespace lannorio.WebModules.Shopping
 			}
 			if (CurrentPage<PageCount)
 			{
-				HLNextPage.NavigateUrl="productsearch.aspx?CurrentPage="+""+(CurrentPage+1)+"&ss="+""+s_ss+"&Select1="+""+Select1+"";
-				HLEndPage.NavigateUrl="productsearch.aspx?CurrentPage="+""+PageCount+"&ss="+""+s_ss+"&Select1="+""+Select1+"";
+				HLNextPage.NavigateUrl="productsearch.aspx?CurrentPage="+""+(CurrentPage+1)+"&ss="+""+Server.UrlEncode(s_ss)+"&Select1="+""+Select1+"";
+				HLEndPage.NavigateUrl="productsearch.aspx?CurrentPage="+""+PageCount+"&ss="+""+Server.UrlEncode(s_ss)+"&Select1="+""+Select1+"";
 			}
 			else 
 			{
@@ -130,7 +130,7 @@ namespace lannorio.WebModules.Shopping
 
         private void Imagebutton12_ServerClick(object sender, System.Web.UI.ImageClickEventArgs e)
         {
-            Response.Redirect("productsearch.aspx?CurrentPage=1" + "&ss=" + "" + TextBox1.Text.Trim() + "&Select1=" + "" + DropDownList1.SelectedItem.Value.ToString() + "");
+            Response.Redirect("productsearch.aspx?CurrentPage=1" + "&ss=" + "" + Server.UrlEncode(TextBox1.Text.Trim()) + "&Select1=" + "" + DropDownList1.SelectedItem.Value.ToString() + "");
         }
 	}
 }
