@@ -121,7 +121,7 @@ namespace lannorio.WebModules.ManageShop
 				//上传文件的类型
 				fileExtension = filename.Substring(filename.LastIndexOf(".")+1); 
 				filename=(System.DateTime.Now).ToString("yyyyMMddHHmmssfffffff")+"."+fileExtension;
-				filename=filename.Replace(":","-").Replace("/","-");
+				filename=filename.Replace(":","-");
 				if(fileExtension == "BMP" || fileExtension == "bmp" || fileExtension == "gif" || fileExtension == "jpg" || fileExtension == "tif" || fileExtension == "eps"
 					||fileExtension=="GIF" || fileExtension == "JPG" || fileExtension == "TIF" || fileExtension == "EPS")
 				{

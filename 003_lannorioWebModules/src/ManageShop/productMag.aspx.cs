@@ -130,7 +130,7 @@ namespace lannorio.WebModules.ManageShop
 					string sname = str7.Substring(myindex2 + 1); 
 					//创建新名称
 					string newimg = DateTime.Now.ToString("yyyyMMddHHmmssfffffff") + "." + sname;
-					newimg = newimg.Replace(":" , "-").Replace("/","-"); 
+					newimg = newimg.Replace(":" , "-"); 
 
 					if (sname=="BMP"||sname=="bmp"||sname=="gif"||sname=="jpg"||sname=="tif"||sname=="eps"||sname=="GIF"||sname=="JPG"||sname=="TIF"||sname=="EPS")
 					{
@@ -236,7 +236,7 @@ namespace lannorio.WebModules.ManageShop
 					string sname = str7.Substring(myindex2 + 1); 
 					string newimg;
 					newimg = DateTime.Now.ToString("yyyyMMddHHmmssfffffff") + "." + sname;
-					newimg = newimg.Replace(":" , "-").Replace("/","-"); 
+					newimg = newimg.Replace(":" , "-"); 
 
 					if (sname=="BMP"||sname=="bmp"||sname=="gif"||sname=="jpg"||sname=="tif"||sname=="eps"||sname=="GIF"||sname=="JPG"||sname=="TIF"||sname=="EPS")
 					{
