@@ -14,13 +14,13 @@ mysql -uroot -e "CREATE DATABASE IF NOT EXISTS lannorio CHARACTER SET utf8mb4;
 	CREATE USER IF NOT EXISTS 'lannorio'@'localhost' IDENTIFIED BY 'lannorio';
 	GRANT ALL ON lannorio.* TO 'lannorio'@'localhost';"
 if [ "$(mysql -uroot -N -e "SELECT COUNT(*) FROM information_schema.TABLES WHERE TABLE_SCHEMA='lannorio'")" = 0 ]; then
-	mysql -uroot lannorio < 003_lannorioWebModules/db/schema.sql
+	mysql -uroot lannorio < lannorio/db/schema.sql
 fi
 
-dotnet build 003_lannorioWebModules/lannorio.WebModules.csproj -nologo -v q
+dotnet build lannorio/lannorio.WebModules.csproj -nologo -v q
 
 export MONO_IOMAP=all
-nohup fastcgi-mono-server4 /applications=/lannorio/WebModules:"$root/003_lannorioWebModules/src" \
+nohup fastcgi-mono-server4 /applications=/lannorio/WebModules:"$root/lannorio/WebModules" \
 	/socket=tcp:127.0.0.1:9000 /printlog=false > /tmp/lannorio-fastcgi.log 2>&1 &
 nginx -c "$root/host/nginx.conf"
 for i in $(seq 60); do
