@@ -89,11 +89,11 @@ namespace myData
 			myCmd.CommandType=CommandType.StoredProcedure;
 			SqlParameter myshopidParams=myCmd.Parameters.Add("@shopid",SqlDbType.Int,4);
 			myshopidParams.Value=int.Parse(shopid);
-			SqlParameter myimgParam=myCmd.Parameters.Add("@num",SqlDbType.Int,4);
-			myimgParam.Direction=ParameterDirection.Output;
+			SqlParameter mynumParam=myCmd.Parameters.Add("@num",SqlDbType.Int,4);
+			mynumParam.Direction=ParameterDirection.Output;
 			myCmd.ExecuteNonQuery();
 			Comm.conn.Close();
-			return myimgParam.Value.ToString();					
+			return mynumParam.Value.ToString();					
 		}
 		public SqlDataReader getshoperlist(string productid)
 		{
@@ -333,8 +333,8 @@ namespace myData
 			mycostemIdParams.Value=int.Parse(costemid);
 			SqlParameter myusernameParams=myCmd.Parameters.Add("@myusername",SqlDbType.NVarChar,50);
 			myusernameParams.Value=myusername;
-			SqlParameter mymsgParams=myCmd.Parameters.Add("@mycontact",SqlDbType.NVarChar,250);
-			mymsgParams.Value=mycontact;
+			SqlParameter mycontactParams=myCmd.Parameters.Add("@mycontact",SqlDbType.NVarChar,250);
+			mycontactParams.Value=mycontact;
 			myCmd.ExecuteNonQuery();
 			Comm.conn.Close();
 		}
@@ -629,8 +629,8 @@ namespace myData
 			Comm.datac();
 			SqlCommand myCmd=new SqlCommand("ManageShop_getcontactMethod",Comm.conn);
 			myCmd.CommandType=CommandType.StoredProcedure;
-			SqlParameter mynameParams=myCmd.Parameters.Add("@userid",SqlDbType.Int,4);
-			mynameParams.Value=int.Parse(userid);
+			SqlParameter myuseridParams=myCmd.Parameters.Add("@userid",SqlDbType.Int,4);
+			myuseridParams.Value=int.Parse(userid);
 			SqlParameter myNameParams=myCmd.Parameters.Add("@name",SqlDbType.NVarChar,50);
 			myNameParams.Direction=ParameterDirection.Output;
 			SqlParameter myParams=myCmd.Parameters.Add("@contactmethod",SqlDbType.NVarChar,250);
@@ -887,8 +887,8 @@ namespace myData
 			//
 			SqlParameter parameterOrderID=myCommand.SelectCommand.Parameters.Add("@OrderID",SqlDbType.Int,4);
 			parameterOrderID.Value=orderID;
-			SqlParameter parameterUserName=myCommand.SelectCommand.Parameters.Add("@UserID",SqlDbType.Int,4);
-			parameterUserName.Value=int.Parse(userID);
+			SqlParameter parameterUserID=myCommand.SelectCommand.Parameters.Add("@UserID",SqlDbType.Int,4);
+			parameterUserID.Value=int.Parse(userID);
 			SqlParameter parameterOrderDate=myCommand.SelectCommand.Parameters.Add("@OrderDate",SqlDbType.DateTime,8);
 			parameterOrderDate.Direction = ParameterDirection.Output;
 			SqlParameter parameterOrderTotalCost=myCommand.SelectCommand.Parameters.Add("@OrderTotalCost",SqlDbType.Money,8);
@@ -923,8 +923,8 @@ namespace myData
 			//
 			// Add Parameters to SPROC
 			//
-			SqlParameter parameterUserName=myCommand.Parameters.Add("@UserID",SqlDbType.Int,4);
-			parameterUserName.Value=UserID;
+			SqlParameter parameterUserID=myCommand.Parameters.Add("@UserID",SqlDbType.Int,4);
+			parameterUserID.Value=UserID;
 
 			//
 			// Execute the command
@@ -1098,8 +1098,8 @@ namespace myData
 			//
 			// Add Parameters to SPROC
 			//
-			SqlParameter parameterUserName=myCommand.Parameters.Add("@UserID",SqlDbType.Int,4);
-			parameterUserName.Value=int.Parse(UserID);
+			SqlParameter parameterUserID=myCommand.Parameters.Add("@UserID",SqlDbType.Int,4);
+			parameterUserID.Value=int.Parse(UserID);
 			SqlParameter parameterCartId=myCommand.Parameters.Add("@ShoppingCartID",SqlDbType.NVarChar,50);
 			parameterCartId.Value=cartID;
 			SqlParameter parameterOrderDate=myCommand.Parameters.Add("@OrderDate",SqlDbType.DateTime,8);
@@ -1122,8 +1122,8 @@ namespace myData
 			myCommand.CommandType=CommandType.StoredProcedure;
 			SqlParameter parameterCartId=myCommand.Parameters.Add("@ShoppingCartID",SqlDbType.NVarChar,50);
 			parameterCartId.Value=cartID;
-			SqlParameter parameterGoodsgoodsID=myCommand.Parameters.Add("@GoodsID",SqlDbType.Int,4);
-			parameterGoodsgoodsID.Value=GoodsID;
+			SqlParameter parameterGoodsID=myCommand.Parameters.Add("@GoodsID",SqlDbType.Int,4);
+			parameterGoodsID.Value=GoodsID;
 			myCommand.ExecuteNonQuery();
 			Comm.conn.Close();
 		}
@@ -1700,10 +1700,5 @@ namespace myData
 				return false;
 			}            
         }
-		public class shopuserdetails
-		{
-			public string src;
-			public string id;
-		}
 	}
 }

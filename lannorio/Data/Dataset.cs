@@ -40,15 +40,12 @@ namespace lannorio.Data {
 			SqlCommand command = new SqlCommand(storedProcName, myConnection);
 			command.CommandType = CommandType.StoredProcedure;
 
-			SqlParameter param;
-
 			// Every element must be a SqlParameter or the cast throws; a null array throws here
 			// too.
 			foreach (SqlParameter parameter in parameters) {
-				param = (SqlParameter) parameter;
 				// A SqlParameter already held by another command's collection cannot be added
 				// again.
-				command.Parameters.Add(param);
+				command.Parameters.Add(parameter);
 			}
 
 			return command;
