@@ -26,13 +26,13 @@ namespace lannorio.WebModules.ShopModules
 		{
 			string bgcolor="#ffffff";
 			
-			int intGoodsId = int.Parse(Request.Params["id"]);
+			int intShopId = int.Parse(Request.Params["id"]);
 
 			if ( !Page.IsPostBack ) 
 			{
 				myData.myreader newmyreader=new myData.myreader();
 				myData.shopdetails newshopdetails=new myData.shopdetails();
-				newshopdetails=newmyreader.getshopdetail(intGoodsId);
+				newshopdetails=newmyreader.getshopdetail(intShopId);
 				bgcolor=newshopdetails.bgcolor;
 				this.body1.Attributes.Add("bgcolor",bgcolor);
 				
@@ -46,8 +46,8 @@ namespace lannorio.WebModules.ShopModules
 		public void mylistdatabind()
 		{
 			myData.myreader newmyreader=new myData.myreader();
-			int intGoodsId = int.Parse(Request.Params["id"]);
-			MyList.DataSource=newmyreader.GetGoodsMsg(intGoodsId);
+			int intShopId = int.Parse(Request.Params["id"]);
+			MyList.DataSource=newmyreader.GetGoodsMsg(intShopId);
 			MyList.DataBind();
 		}
 		#region Web 窗体设计器生成的代码
@@ -79,9 +79,9 @@ namespace lannorio.WebModules.ShopModules
 
 			if ( current.User.Identity.Name!="") 
 			{
-				int intGoodsId = int.Parse(Request.Params["id"]);
+				int intShopId = int.Parse(Request.Params["id"]);
 				myData.myreader newmyreader=new myData.myreader();
-				newmyreader.comstemsendmsg(intGoodsId,TEXTAREA3.Value,current.User.Identity.Name);	
+				newmyreader.comstemsendmsg(intShopId,TEXTAREA3.Value,current.User.Identity.Name);	
 				Response.Write("<script>alert('信息发送成功!')</script>");
 				
 			}
