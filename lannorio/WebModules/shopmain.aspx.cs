@@ -28,8 +28,8 @@ namespace lannorio.WebModules{
 			 {
 				 myshopkind=Request.Params["shopkind"].ToString();
 				 string Shopkind = Request.Params["shopkind"].ToString();
-          myData.myreader aa=new myData.myreader();
-          custemMsgDetail.DataSource = aa.getquigouMsg(Request.Params["shopkind"].ToString());
+          myData.myreader hjsdata=new myData.myreader();
+          custemMsgDetail.DataSource = hjsdata.getquigouMsg(Request.Params["shopkind"].ToString());
           custemMsgDetail.DataBind();
          //通过背景颜色区分商品种类
 				if(Shopkind=="shuma")
@@ -85,13 +85,13 @@ namespace lannorio.WebModules{
 				}
 		
 
-					MyList.DataSource = aa.getshopAd(Shopkind) ;
+					MyList.DataSource = hjsdata.getshopAd(Shopkind) ;
 					MyList.DataBind();
 			
-					newproductlist.DataSource=aa.getallshopnewPriceProduct(Shopkind);
+					newproductlist.DataSource=hjsdata.getallshopnewPriceProduct(Shopkind);
 					newproductlist.DataBind();
 
-					newproductlist2.DataSource=aa.getallshopnewProduct(Shopkind);
+					newproductlist2.DataSource=hjsdata.getallshopnewProduct(Shopkind);
 					newproductlist2.DataBind();
 			 
 			 } // end of if

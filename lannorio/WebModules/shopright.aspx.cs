@@ -128,11 +128,10 @@ namespace lannorio.WebModules{
                 MostPopularGoodsList.DataSource = hjsdata.GetMostSoldGoods(Shopkind);
                 MostPopularGoodsList.DataBind();
 
-				myData.myreader aa=new myData.myreader();
-                newshoplist.DataSource = aa.getnewshoplist(Shopkind);
+                newshoplist.DataSource = hjsdata.getnewshoplist(Shopkind);
                 newshoplist.DataBind();
     
-				shoplist.DataSource =  aa.Getleftmenus(Shopkind);
+				shoplist.DataSource =  hjsdata.Getleftmenus(Shopkind);
 				shoplist.DataBind();
 			 } // end of if
 		
@@ -170,18 +169,18 @@ namespace lannorio.WebModules{
 			string tempShoppingCartId = hjsbusiness.GetShoppingCartId();
 
 			myData.myreader  hjsdata=new myData.myreader();
-			string tempUserName = hjsdata.UserLogin(Text1.Value,Password1.Value);
+			string tempUserID = hjsdata.UserLogin(Text1.Value,Password1.Value);
 
 
-			if(tempUserName!=null)
+			if(tempUserID!=null)
 			{	
-				 hjsdata.TransplantShoppingCart(tempShoppingCartId,tempUserName);
+				 hjsdata.TransplantShoppingCart(tempShoppingCartId,tempUserID);
                          //Bind Update Cookie
-						 myData.UserDetails temDetails = hjsdata.GetUserDetails(tempUserName);
+						 myData.UserDetails temDetails = hjsdata.GetUserDetails(tempUserID);
 						 //Bind User Details Cookies
 						Response.Cookies["IStore_UserName"].Value=temDetails.UserName; 
 
-                         FormsAuthentication.SetAuthCookie(tempUserName,false);
+                         FormsAuthentication.SetAuthCookie(tempUserID,false);
 						 
 					 Message.Visible=false;													 
 					 Text1.Visible=false;

@@ -64,11 +64,11 @@ namespace lannorio.WebModules.Shopping
             Common.myBusiness myBusiness = new Common.myBusiness();
             string shoppingCartId = myBusiness.GetShoppingCartId();
 			myData.myreader reader=new myData.myreader();
-			string userName=reader.AddUser(UserName.Text,Password.Text,Name.Text,contactmethod.Text);			
-			if(userName!="")
+			string userID=reader.AddUser(UserName.Text,Password.Text,Name.Text,contactmethod.Text);			
+			if(userID!="")
 			{
-				System.Web.Security.FormsAuthentication.SetAuthCookie(userName,false);
-				reader.TransplantShoppingCart(shoppingCartId,userName);
+				System.Web.Security.FormsAuthentication.SetAuthCookie(userID,false);
+				reader.TransplantShoppingCart(shoppingCartId,userID);
 				//用于显示客户的姓名
                 Response.Cookies["IStore_UserName"].Value = Server.HtmlEncode(Name.Text);
 

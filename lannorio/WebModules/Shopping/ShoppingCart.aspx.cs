@@ -62,13 +62,13 @@ namespace lannorio.WebModules.Shopping
 		{
 			// 获得ShoppingCartId
 			myBusiness hjsbusiness = new myBusiness();
-			string AddID = hjsbusiness.GetShoppingCartId();
+			string shoppingCartId = hjsbusiness.GetShoppingCartId();
 
 			// 从数据库中获得ShoppingCartList
 			myData.myreader hjsdata=new myData.myreader();
 
 			// 如果该ShoppingCartId的Cart中没有商品，则显示为空
-			if (hjsdata.CountShoppingCartItem(AddID) == 0)
+			if (hjsdata.CountShoppingCartItem(shoppingCartId) == 0)
 			{
 				this.DetailsPanel.Visible = false;
 				this.MyError.Text = "暂时为空，请购物。";
@@ -76,11 +76,11 @@ namespace lannorio.WebModules.Shopping
 			else
 			{
 				//该ShoppingCartId的Cart为非空，则进入Cart目录
-				this.MyList.DataSource = hjsdata.DisplayShoppingCart(AddID);
+				this.MyList.DataSource = hjsdata.DisplayShoppingCart(shoppingCartId);
 				this.MyList.DataBind();
 
 				//Bind总cost
-				this.lblTotal.Text = String.Format("{0:c}",hjsdata.ShoppingCartTotalCost(AddID));
+				this.lblTotal.Text = String.Format("{0:c}",hjsdata.ShoppingCartTotalCost(shoppingCartId));
 			}
 		}
 
@@ -103,11 +103,11 @@ namespace lannorio.WebModules.Shopping
 
 			// 获得ShoppingCartId
 			myBusiness hjsbusiness = new myBusiness();
-			string AddID = hjsbusiness.GetShoppingCartId();
+			string shoppingCartId = hjsbusiness.GetShoppingCartId();
 
 			// 如果该ShoppingCartId的Cart中商品数不为0
 			myData.myreader hjsdata=new myData.myreader();
-			if (hjsdata.CountShoppingCartItem(AddID) != 0)
+			if (hjsdata.CountShoppingCartItem(shoppingCartId) != 0)
 			{
 				// 则跳到Checkout页面
 				Response.Redirect("Checkout.aspx");
@@ -124,7 +124,7 @@ namespace lannorio.WebModules.Shopping
 		{
 			// 得到该ShoppingCartId
 			myBusiness hjsbusiness = new myBusiness();
-			string AddID = hjsbusiness.GetShoppingCartId();
+			string shoppingCartId = hjsbusiness.GetShoppingCartId();
 			// check every items in cart, and update if nessary
 			myData.myreader hjsdata=new myData.myreader();
 			for (int i=0;i<MyList.Items.Count;i++)
@@ -139,9 +139,9 @@ namespace lannorio.WebModules.Shopping
 						Label temp = (Label)(MyList.Items[i].FindControl("GoodsID"));
 
 						if (quantity == 0 || cb.Checked)
-							hjsdata.ShoppingCartRemoveItem(AddID,int.Parse(temp.Text));
+							hjsdata.ShoppingCartRemoveItem(shoppingCartId,int.Parse(temp.Text));
 						else
-							hjsdata.ShoppingCartUpdate(AddID,int.Parse(temp.Text),quantity);
+							hjsdata.ShoppingCartUpdate(shoppingCartId,int.Parse(temp.Text),quantity);
 					}
 				}
 				catch
