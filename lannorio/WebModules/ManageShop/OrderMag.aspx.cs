@@ -60,21 +60,20 @@ namespace lannorio.WebModules.ManageShop
 			myData.myreader ms=new myData.myreader();
 			for(int i=0;i<DataGrid1.Items.Count;i++)
 			{
-				CheckBox tt=(CheckBox)DataGrid1.Items[i].FindControl("delete");
-				if(tt.Checked)
+				CheckBox check=(CheckBox)DataGrid1.Items[i].FindControl("delete");
+				if(check.Checked)
 				{
-					Label tt2=(Label)DataGrid1.Items[i].FindControl("orderid");
-					if(tt.Checked)
+					Label labelid=(Label)DataGrid1.Items[i].FindControl("orderid");
+					if(check.Checked)
 					{
-						ms.MsgRemoveOrderItem(tt2.Text,Session["shopownername"].ToString());
+						ms.MsgRemoveOrderItem(labelid.Text,Session["shopownername"].ToString());
 					}
 				}
  
 			}
 			//重新显示
 			string myshop=Session["shopownername"].ToString();
-			myData.myreader ms2=new myData.myreader();
-			DataGrid1.DataSource=ms2.cmpgetorderlist(myshop);
+			DataGrid1.DataSource=ms.cmpgetorderlist(myshop);
 			DataGrid1.DataBind();
 		}
 	}

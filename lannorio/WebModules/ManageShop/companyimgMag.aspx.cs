@@ -76,13 +76,13 @@ namespace lannorio.WebModules.ManageShop
 					mywidth="272";
 					myheight="71";
 				}
-				string tt=ms.getcompimg(Session["shopownername"].ToString());
-				if(tt=="")
+				string compimg=ms.getcompimg(Session["shopownername"].ToString());
+				if(compimg=="")
 				{
 					myimgurl="../ShopModules/companyimg.gif";
 					return;
 				}
-				myimgurl="../ShopModules/"+tt;
+				myimgurl="../ShopModules/"+compimg;
 
 			}
 		}
@@ -131,11 +131,11 @@ namespace lannorio.WebModules.ManageShop
 					//先保存新的图片
 					File1.PostedFile.SaveAs(filepath2+"\\"+filename);
 					//返回该店铺原有的图片。
-					string tt=ms.updatecompimg(myowner,filename);
+					string oldimg=ms.updatecompimg(myowner,filename);
 					//删掉该店铺原有的图片；
-					if(tt!="")
+					if(oldimg!="")
 					{
-						System.IO.File.Delete(filepath2+"\\"+tt);
+						System.IO.File.Delete(filepath2+"\\"+oldimg);
 					}
 					Response.Redirect("companyimgMag.aspx");
 				}

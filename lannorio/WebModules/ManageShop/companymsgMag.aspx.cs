@@ -61,21 +61,20 @@ namespace lannorio.WebModules.ManageShop
 			myData.myreader ms=new myData.myreader();
 			for(int i=0;i<DataGrid1.Items.Count;i++)
 			{
-				CheckBox tt=(CheckBox)DataGrid1.Items[i].FindControl("Remove");
-				if(tt.Checked)
+				CheckBox check=(CheckBox)DataGrid1.Items[i].FindControl("Remove");
+				if(check.Checked)
 				{
-					Label tt2=(Label)DataGrid1.Items[i].FindControl("Msgid");
-					if(tt.Checked)
+					Label labelid=(Label)DataGrid1.Items[i].FindControl("Msgid");
+					if(check.Checked)
 					{
-						ms.MsgRemoveItem(tt2.Text);
+						ms.MsgRemoveItem(labelid.Text);
 					}
 				}
  
 			}
 			//删除后重新显示信息记录
 			string myshop=Session["shopownername"].ToString();
-			myData.myreader ms2=new myData.myreader();
-			DataGrid1.DataSource=ms2.cmpgetmsg(myshop);
+			DataGrid1.DataSource=ms.cmpgetmsg(myshop);
 			DataGrid1.DataBind();
 		}
 	}

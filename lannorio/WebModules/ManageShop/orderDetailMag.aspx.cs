@@ -62,15 +62,15 @@ namespace lannorio.WebModules.ManageShop
 			//查找checkbox的值
 			for(int i=0;i<DataGrid1.Items.Count;i++)
 			{
-				CheckBox tt=(CheckBox)DataGrid1.Items[i].FindControl("Remove");
-				if(tt.Checked)
+				CheckBox check=(CheckBox)DataGrid1.Items[i].FindControl("Remove");
+				if(check.Checked)
 				{
-					Label tt2=(Label)DataGrid1.Items[i].FindControl("GoodsID");
-					if(tt.Checked)
+					Label labelid=(Label)DataGrid1.Items[i].FindControl("GoodsID");
+					if(check.Checked)
 					{
 						//删除选中的记录。
 						myData.myreader ms=new myData.myreader();
-						ms.MsgRemoveOrderdetailItem(tt2.Text,Request.Params["OrderId"]);
+						ms.MsgRemoveOrderdetailItem(labelid.Text,Request.Params["OrderId"]);
 					}
 				}
  

@@ -31,10 +31,10 @@ namespace lannorio.WebModules.ManageShop
 			{
 				//查找该用户的联系方式
 				myData.myreader ms=new myData.myreader();
-				myData.UserDetails tt=new myData.UserDetails();
-				tt=ms.getcontactMethod(Request.Params["userid"]);
-				TEXTAREA1.Value=tt.contactmethod;
-				DIV1.InnerText =tt.name;
+				myData.UserDetails user=new myData.UserDetails();
+				user=ms.getcontactMethod(Request.Params["userid"]);
+				TEXTAREA1.Value=user.contactmethod;
+				DIV1.InnerText =user.name;
 			}
 		}
 

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using lannorio.Data;
 
 ///下面添加名称空间
 using System.Resources;

@@ -63,14 +63,12 @@ namespace lannorio.WebModules.ManageShop
         protected void BindGrid() //绑定数据
         {
 			//构造查询参数
-			SqlParameter[] workParams;
 	    	SqlParameter[] commandParams = new SqlParameter[1];
 			commandParams[0] = new SqlParameter("@userName",SqlDbType.VarChar,20);
-			workParams = commandParams;
-			workParams [0].Value = Session["shopownername"].ToString(); //用户ID
+			commandParams[0].Value = Session["shopownername"].ToString(); //用户名
 			//查询数据库 获得结果集
 			Data.Dataset myds = new Data.Dataset ();
-			DataSet ds = myds.RunProcedure ("MagageShop_productMag"	,workParams,"product");
+			DataSet ds = myds.RunProcedure ("MagageShop_productMag"	,commandParams,"product");
 			DataView objDataView = ds.Tables[0].DefaultView;   
 			//绑定
 			NewsGrid.DataSource = objDataView;
@@ -125,9 +123,9 @@ namespace lannorio.WebModules.ManageShop
 				{
 					//取得图片类型
 					int myindex = allstr.LastIndexOf("\\");
-					string str7 = allstr.Substring(myindex + 1);
-					int myindex2 = str7.LastIndexOf(".");
-					string sname = str7.Substring(myindex2 + 1); 
+					string filename = allstr.Substring(myindex + 1);
+					int myindex2 = filename.LastIndexOf(".");
+					string sname = filename.Substring(myindex2 + 1); 
 					//创建新名称
 					string newimg = DateTime.Now.ToString("yyyyMMddHHmmssfffffff") + "." + sname;
 					newimg = newimg.Replace(":" , "-"); 
@@ -230,10 +228,10 @@ namespace lannorio.WebModules.ManageShop
 					//取得文件名后添加当前时间
 					string allstr = File1.PostedFile.FileName;
 					int myindex = allstr.LastIndexOf("\\");
-					string str7 = allstr.Substring(myindex + 1);
-					//从str7中再去文件类型。
-					int myindex2 = str7.LastIndexOf(".");
-					string sname = str7.Substring(myindex2 + 1); 
+					string filename = allstr.Substring(myindex + 1);
+					//从filename中再去文件类型。
+					int myindex2 = filename.LastIndexOf(".");
+					string sname = filename.Substring(myindex2 + 1); 
 					string newimg;
 					newimg = DateTime.Now.ToString("yyyyMMddHHmmssfffffff") + "." + sname;
 					newimg = newimg.Replace(":" , "-"); 

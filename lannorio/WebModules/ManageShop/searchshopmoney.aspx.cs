@@ -45,7 +45,7 @@ namespace lannorio.WebModules.ManageShop
 			{
 				decimal MyownerMoney = Decimal.Parse (myshopMoney);
 				
-				if(MyownerMoney < new Decimal(2))
+				if(MyownerMoney < 2m)
 				{
 					Label3.Visible = true;
 				}

@@ -70,9 +70,9 @@ namespace lannorio.WebModules.ManageShop
 			{
 				//取得图片类型
 				int myindex = allstr.LastIndexOf("\\");
-				string str7 = allstr.Substring(myindex + 1);
-				int myindex2 = str7.LastIndexOf(".");
-				string sname = str7.Substring(myindex2 + 1); 
+				string filename = allstr.Substring(myindex + 1);
+				int myindex2 = filename.LastIndexOf(".");
+				string sname = filename.Substring(myindex2 + 1); 
 				//创建新名称
 				string newimg = DateTime.Now.ToString("yyyyMMddHHmmssfffffff") + "." + sname;
 				newimg = newimg.Replace(":" , "-"); 
@@ -85,7 +85,7 @@ namespace lannorio.WebModules.ManageShop
 					myData.myreader dr = new myData.myreader();
 					string savepath=Server.MapPath("../ShopModules");
 					//服务器先存储图片
-					((HtmlInputFile)File1).PostedFile.SaveAs(savepath + "\\" + newimg);
+					File1.PostedFile.SaveAs(savepath + "\\" + newimg);
 					string oldimg;
 					oldimg = dr.updateshopAd (shopName ,Adtitle ,newimg);
 					//若是更改就删除源图片
