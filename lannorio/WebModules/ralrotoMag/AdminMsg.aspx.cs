@@ -79,8 +79,7 @@ namespace lannorio.WebModules.ralrotoMag
 										 
 				} 
 			}  
-			myData.myreader hjsaa=new myData.myreader();
-			DataGrid1.DataSource=hjsaa.Admingetmsg();
+			DataGrid1.DataSource=hjsdata.Admingetmsg();
 			DataGrid1.DataBind();
 		}
 	}

@@ -31,12 +31,12 @@ namespace lannorio.WebModules.ralrotoMag
 					}
 					if (!Page.IsPostBack)  
 					 {
-						myData.myreader aa=new myData.myreader();
-						myData.adminMsgDetail bb=new myData.adminMsgDetail();
-						bb=aa.AdmingetMsg(Request.Params["msgid"]);
+						myData.myreader hjsdata=new myData.myreader();
+						myData.adminMsgDetail mymsgDetail=new myData.adminMsgDetail();
+						mymsgDetail=hjsdata.AdmingetMsg(Request.Params["msgid"]);
 					 
-						TEXTAREA1.Value=bb.msgdetail;
-						Label1.Text=bb.shopername;
+						TEXTAREA1.Value=mymsgDetail.msgdetail;
+						Label1.Text=mymsgDetail.shopername;
 				
                
 					 }

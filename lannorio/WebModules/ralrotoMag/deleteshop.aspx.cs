@@ -23,9 +23,9 @@ namespace lannorio.WebModules.ralrotoMag
 			// ralroto_删除物品数据
 			while(m.getshopproductnum(userid) != "0")
 			{
-				string adimg = m.admindeletegoods2(userid);
+				string productimg = m.admindeletegoods2(userid);
 				string path = Server.MapPath("../ShopModules");
-				System.IO.File.Delete(path + "\\" + adimg);
+				System.IO.File.Delete(path + "\\" + productimg);
 			}
 			// ralroto_删除店铺设置数据
 			deleteshopuserdetails shopuser = new deleteshopuserdetails();
