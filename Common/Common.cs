@@ -24,8 +24,7 @@ namespace Common
         public static string Encrypt(string Password, int Format)
         {
             string encpassword = "";
-            int passwordFormat = Format;
-            switch (passwordFormat)
+            switch (Format)
             {
                 case 0:
                     encpassword = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(Password, "SHA1");
