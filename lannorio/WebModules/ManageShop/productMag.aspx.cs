@@ -136,16 +136,16 @@ namespace lannorio.WebModules.ManageShop
 						int productID = (int)NewsGrid.DataKeys[e.Item.ItemIndex];
 						string shopName = Session["shopownername"].ToString();
 						string productName = ((TextBox)e.Item.FindControl("productName")).Text ;//这里用e.Item.FindControl来取得模板列的相应控制
-						string productprice = ((TextBox)e.Item.FindControl("EditBody")).Text;
-						string productcuent = ((TextBox)e.Item.FindControl("Textbox4")).Text;
-						string imgsrc = ((TextBox)e.Item.FindControl("Textbox5")).Text;
+						string productDescript = ((TextBox)e.Item.FindControl("EditBody")).Text;
+						string productPrice = ((TextBox)e.Item.FindControl("Textbox4")).Text;
+						string kuchunliang = ((TextBox)e.Item.FindControl("Textbox5")).Text;
 
 						//先保存新文件
 						string savepath=Server.MapPath("../ShopModules");//取得绝对路径
 						((HtmlInputFile)e.Item.FindControl("File2")).PostedFile.SaveAs(savepath + "\\" + newimg);
 						string oldimg;
 						myData.myreader dr = new myData.myreader();
-						oldimg = dr.updateproduct(shopName ,productName ,productprice ,productcuent ,imgsrc ,productID,newimg);
+						oldimg = dr.updateproduct(shopName ,productName ,productDescript ,productPrice ,kuchunliang ,productID,newimg);
 						NewsGrid.EditItemIndex = -1;
 						BindGrid();
 						//删除源文件
@@ -165,11 +165,11 @@ namespace lannorio.WebModules.ManageShop
 						int productID = (int)NewsGrid.DataKeys[e.Item.ItemIndex];
 						string shopName = Session["shopownername"].ToString();
 						string productName = ((TextBox)e.Item.FindControl("productName")).Text ;//这里用e.Item.FindControl来取得模板列的相应控制
-						string productprice = ((TextBox)e.Item.FindControl("EditBody")).Text;
-						string productcuent = ((TextBox)e.Item.FindControl("Textbox4")).Text;
-						string imgsrc = ((TextBox)e.Item.FindControl("Textbox5")).Text;
+						string productDescript = ((TextBox)e.Item.FindControl("EditBody")).Text;
+						string productPrice = ((TextBox)e.Item.FindControl("Textbox4")).Text;
+						string kuchunliang = ((TextBox)e.Item.FindControl("Textbox5")).Text;
 
-						dr.updateproduct2(shopName ,productName ,productprice ,productcuent ,imgsrc ,productID);
+						dr.updateproduct2(shopName ,productName ,productDescript ,productPrice ,kuchunliang ,productID);
 						NewsGrid.EditItemIndex = -1;
 						BindGrid();
 				}
@@ -218,9 +218,9 @@ namespace lannorio.WebModules.ManageShop
                 //从文本框取得商品信息
 				string shopName = Session["shopownername"].ToString();
 				string productName = Textbox1.Text;
-				string productprice = NewBody.Text;
-				string productcuent = Textbox2.Text;
-				string imgsrc = Textbox3.Text;
+				string productDescript = NewBody.Text;
+				string productPrice = Textbox2.Text;
+				string kuchunliang = Textbox3.Text;
 				myData.myreader dr = new myData.myreader();
 				//只有在上传文件存在的情况下，才能进行图片的上传。
 				if (File1.PostedFile.FileName != "")
@@ -240,7 +240,7 @@ namespace lannorio.WebModules.ManageShop
 					{
 						//调用增加商品信息的函数
 						int i;
-						i=dr.addproduct (shopName,productName ,productprice ,productcuent ,imgsrc,newimg );
+						i=dr.addproduct (shopName,productName ,productDescript ,productPrice ,kuchunliang,newimg );
 						if (i>0)
 						{
 							//服务器存储图片
