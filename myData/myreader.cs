@@ -574,7 +574,7 @@ namespace myData
 			myCmd.ExecuteNonQuery();
 			Comm.conn.Close();
 		}
-		public void updatepass(string shopname,string password)
+		public void updatepass(string shopuser,string password)
 		{
 			Common.Connetction Comm=new Common.Connetction ();
 
@@ -582,7 +582,7 @@ namespace myData
 			SqlCommand myCmd=new SqlCommand("ManageShop_updatepass",Comm.conn);
 			myCmd.CommandType=CommandType.StoredProcedure;
 			SqlParameter myparam=myCmd.Parameters.Add("@shopuser",SqlDbType.VarChar,20);
-			myparam.Value=shopname;
+			myparam.Value=shopuser;
 			SqlParameter myparam2=myCmd.Parameters.Add("@password",SqlDbType.VarChar,32);
 			myparam2.Value=Common.Connetction.Encrypt(password,1);
 			myCmd.ExecuteNonQuery();
